@@ -1,0 +1,14 @@
+using Interfaces_Publicas;
+using System.IO;
+
+namespace Interfaces_Solsatix
+{
+    public interface IValidation
+    {
+        /// <summary>
+        /// Writes the validation output for the year into strValidation; the bool reports the
+        /// outcome.
+        /// </summary>
+        bool getValidationData(Estructuras.ParametrosConexion connectionParameters, int idEjercicio, Stream strValidation);
+    }
+}
