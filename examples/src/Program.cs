@@ -1,0 +1,22 @@
+using System;
+using System.Linq;
+
+namespace Examples
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            string[] resto = args.Skip(1).ToArray();
+            switch (args.Length > 0 ? args[0] : string.Empty)
+            {
+                case "resizer": ImageResizerExample.Run(resto); return 0;
+                case "utilidades": UtilidadesExample.Run(resto); return 0;
+                case "textos": MultilenguajeExample.Run(resto); return 0;
+                default:
+                    Console.WriteLine("Examples.exe resizer|utilidades|textos <arguments>");
+                    return 1;
+            }
+        }
+    }
+}
