@@ -1,9 +1,12 @@
 #!/usr/bin/env bash
-# Builds every part and runs all tests under Mono, inside a virtual X display.
+# Builds every part and runs all tests under Mono, inside a virtual X display, against the local
+# Firebird server.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Elredor.sln -nologo -v q
 export MONO_IOMAP=all
+# SYSDBA's user and password for the Firebird databases the tests create (written at install time).
+set -a; . /etc/firebird/3.0/SYSDBA.password; set +a
 out=$(mktemp)
 status=0
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \

@@ -3,7 +3,7 @@ namespace Elredor.SolsatixBBDD
     using System.Data;
     using System.IO;
     using Neutral_BBDD;
-    using Interfaces_Publicas.Estructuras;
+    using static Interfaces_Publicas.Estructuras;
     using Elredor.SolsatixUtils.Data;
     using System.Collections.Generic;
     using System;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Text;
 using System.Data;
-using Interfaces_Publicas.Estructuras;
+using static Interfaces_Publicas.Estructuras;
 using Neutral_BBDD;
 using Elredor.SolsatixUtils;
 using Elredor.SolsatixUtils.Data;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using Interfaces_Solsatix;
-using Interfaces_Publicas.Estructuras;
+using static Interfaces_Publicas.Estructuras;
 using Interfaces_Publicas;
 using Neutral_BBDD;
 

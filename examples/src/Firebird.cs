@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using FirebirdSql.Data.FirebirdClient;
+using static Interfaces_Publicas.Estructuras;
+
+namespace Examples
+{
+    /// <summary>Creates a new Firebird database in the temporary folder from a schema script, as SYSDBA (ISC_USER, ISC_PASSWORD).</summary>
+    public static class Firebird
+    {
+        public static ParametrosConexion NewDatabase(string schemaScript)
+        {
+            ParametrosConexion conexion = new ParametrosConexion();
+            conexion.servidor = "localhost";
+            conexion.baseDatos = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fdb");
+            conexion.usuario = Environment.GetEnvironmentVariable("ISC_USER") ?? "SYSDBA";
+            conexion.clave = Environment.GetEnvironmentVariable("ISC_PASSWORD");
+            FbConnection.CreateDatabase(new FbConnectionStringBuilder { DataSource = conexion.servidor, Database = conexion.baseDatos, UserID = conexion.usuario, Password = conexion.clave, Charset = "UTF8" }.ToString());
+            using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
+            {
+                bbdd.connectDataBase(conexion);
+                bbdd.ejecutaScript(File.ReadAllText(schemaScript));
+            }
+            return conexion;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.IO;
+using Examples;
+using static Interfaces_Publicas.Estructuras;
+
+namespace Tests
+{
+    /// <summary>Files of this repository, found upwards from the test assembly, and new databases made from its schemas.</summary>
+    static class Repo
+    {
+        public static string File(string relative)
+        {
+            DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(typeof(Repo).Assembly.Location));
+            while (!System.IO.File.Exists(Path.Combine(folder.FullName, "Elredor.sln"))) folder = folder.Parent;
+            return Path.Combine(folder.FullName, relative);
+        }
+
+        public static ParametrosConexion LocalDatabase()
+        {
+            return Firebird.NewDatabase(File("002_ElredorSolsatixBBDD/schema.sql"));
+        }
+    }
+}
