@@ -44,6 +44,7 @@ namespace Elredor.UpdateManager
         UpToDate,
         UpdatePending,
         UpdateMandatory,
+        Error,
     }
 
     /// <summary>

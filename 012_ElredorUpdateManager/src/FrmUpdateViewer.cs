@@ -28,15 +28,16 @@ namespace Elredor.UpdateManager
 			this.FormClosing += this.FrmUpdateViewer_FormClosing;
 			this.FormClosed += this.FrmUpdateViewer_FormClosed;
 			this.notifyIcon.DoubleClick += this.NotifyIcon_DoubleClick;
-			this.Load += FrmUpdateViewer_Load;
+			// Shown, not Load: Mono raises Load again when showing the window recreates its handle.
+			this.Shown += FrmUpdateViewer_Load;
 
 			this.notifyIcon.BalloonTipTitle = "Gestor de actualizaciones de Elredor";
 			this.notifyIcon.Text = "Buscando versiones más recientes";
 		}
 
 		/// <summary>
-		/// This must be called before the form loads, since Load starts the version check through
-		/// this updater.
+		/// This must be called before the form is shown, since showing it starts the version check
+		/// through this updater.
 		/// </summary>
 		public void Use(Updater updater)
 		{

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Xml;
-using Servicio_Elredor;
+using Elredor.WebHelper;
 using System.IO;
 using System.Security.Cryptography;
 
@@ -32,7 +32,7 @@ namespace Elredor.UpdateManager
             this.process_to_update = process_to_update;
             this.process_info = process_info;
 
-            web_provider = new WebWrapper("http://update.vendor.example");
+            web_provider = new WebWrapper(Properties.Settings.Default.UpdateServerUrl);
             web_provider.OnCambioPeticion += Web_provider_OnCambioPeticion;
 
             log_file = new FileStream(GetLogFile(), FileMode.Append, FileAccess.Write);
