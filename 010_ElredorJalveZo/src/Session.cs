@@ -254,7 +254,7 @@ namespace Elredor.JalveZo
             string hashName = "SHA1";
             int keySize = 256;
 
-            string decriptData = Common.Decrypt(data, key, initVector, hashName, 5, "USERS_CACHE_SALT_PLACEHOLDER", keySize);
+            string decriptData = Common.Decrypt(data, key, initVector, hashName, 5, "USERS_CACHE_IV16", keySize);
 
 
 
@@ -299,7 +299,7 @@ namespace Elredor.JalveZo
             string initVector = "USERS_CACHE_IV_PLACEHOLDER";
             string hashName = "SHA1";
             int keySize = 256;
-            stringData = Common.Encrypt(stringData, key, initVector, hashName, 5, "USERS_CACHE_SALT_PLACEHOLDER", keySize);
+            stringData = Common.Encrypt(stringData, key, initVector, hashName, 5, "USERS_CACHE_IV16", keySize);
 
 
             try

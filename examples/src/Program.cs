@@ -13,9 +13,10 @@ namespace Examples
                 case "resizer": ImageResizerExample.Run(resto); return 0;
                 case "utilidades": UtilidadesExample.Run(resto); return 0;
                 case "contabilidad": SolsatixBBDDExample.Run(resto); return 0;
+                case "cuenta": JalveZoExample.Run(resto); return 0;
                 case "textos": MultilenguajeExample.Run(resto); return 0;
                 default:
-                    Console.WriteLine("Examples.exe resizer|utilidades|textos <arguments>");
+                    Console.WriteLine("Examples.exe resizer|utilidades|textos|contabilidad|cuenta <arguments>");
                     return 1;
             }
         }

@@ -22,7 +22,7 @@ namespace Tests
         {
             product = Path.Combine(productFolder, "Producto" + port + ".exe");
             File.Copy(typeof(Updater).Assembly.Location, product);
-            server = new VendorServer.VendorServer(port, installers);
+            server = new VendorServer.VendorServer(port, installers, new Dictionary<string, string>());
             PointUpdaterAt("http://127.0.0.1:" + port);
         }
 
