@@ -5,6 +5,7 @@ namespace Examples
 {
     static class Program
     {
+        [STAThread]
         static int Main(string[] args)
         {
             string[] resto = args.Skip(1).ToArray();
@@ -14,9 +15,10 @@ namespace Examples
                 case "utilidades": UtilidadesExample.Run(resto); return 0;
                 case "contabilidad": SolsatixBBDDExample.Run(resto); return 0;
                 case "cuenta": JalveZoExample.Run(resto); return 0;
+                case "controles": ControlsExample.Run(resto); return 0;
                 case "textos": MultilenguajeExample.Run(resto); return 0;
                 default:
-                    Console.WriteLine("Examples.exe resizer|utilidades|textos|contabilidad|cuenta <arguments>");
+                    Console.WriteLine("Examples.exe resizer|utilidades|textos|contabilidad|cuenta|controles <arguments>");
                     return 1;
             }
         }

@@ -1,0 +1,156 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using Elredor.Common.Controls;
+using Xunit;
+
+namespace Tests
+{
+    public class ControlsTests
+    {
+        /// <summary>A screen handed to the tabs, which may veto its own page.</summary>
+        private class Pantalla : UserControl, INavegable
+        {
+            public bool Acepta = true;
+            public bool InitTab(GenericTabs genericTabs) { return Acepta; }
+            public bool CloseTab(GenericTabs genericTabs) { return true; }
+            public void RibbonButton_Click(object sender, EventArgs e) { }
+            public string getTitleBar() { return "Pantalla"; }
+            public void refreshContent() { }
+        }
+
+        /// <summary>Runs a control's own protected handler, as WinForms does on that event.</summary>
+        private static void Raise(Control control, string handler, EventArgs e)
+        {
+            Type type = control.GetType();
+            MethodInfo method = null;
+            while (method == null) { method = type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null); type = type.BaseType; }
+            method.Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Types a key: its handler runs and, unless it handled the key, the character lands at the caret.</summary>
+        private static void Type(TextBox box, char key)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            Raise(box, "OnKeyPress", e);
+            if (!e.Handled) box.SelectedText = e.KeyChar.ToString();
+        }
+
+        [Fact]
+        public void TabsInsertPagesByGroupShowOneGroupAndLogVisits()
+        {
+            GenericTabs tabs = new GenericTabs();
+            Assert.Equal(0, tabs.addTab("ventas", new Label()));
+            Assert.Equal(1, tabs.addTab("compras", new Label()));
+            Assert.Equal(1, tabs.addTab("ventas", new Pantalla()));
+            Assert.Equal(-1, tabs.addTab("ventas", new Pantalla { Acepta = false }));
+            Assert.Equal(3, tabs.TabPages.Count);
+            Assert.Equal("compras", tabs.TabPages[2].Tag);
+
+            tabs.SetTabsHeadersVisible("ventas");
+            Assert.True(tabs.TabPages[0].TabVisible);
+            Assert.False(tabs.TabPages[2].TabVisible);
+            Assert.Same(tabs.TabPages[1], tabs.SelectedTab);
+
+            tabs.SelectedTab = tabs.TabPages[0];
+            Assert.Equal(0, tabs.getLastTabVisited());
+            Assert.Equal(2, tabs.getLastTabVisited("compras"));
+            Assert.True(tabs.TabPages[0].Visible);
+            Assert.False(tabs.TabPages[1].Visible);
+
+            tabs.delTab(0);
+            tabs.delTab(7);
+            Assert.Equal(2, tabs.TabPages.Count);
+            Assert.Equal(1, tabs.getLastTabVisited("compras"));
+        }
+
+        [Fact]
+        public void NumericTextBoxKeepsOneSeparatorAndItsDigitLimits()
+        {
+            NumericTextBox box = new NumericTextBox { numeroEnteros = 3, numeroDecimales = 2, Text = "" };
+            foreach (char key in "12345.6,78x-") Type(box, key);
+
+            Assert.Equal("123,67", box.Text);
+            Type(box, '\b');
+            box.Text = "";
+            Type(box, '-');
+            Type(box, '-');
+            Assert.Equal("-", box.Text);
+        }
+
+        [Fact]
+        public void SubcuentaTextBoxExpandsThePointToZerosOnLeave()
+        {
+            SubcuentaTextBox box = new SubcuentaTextBox { NivelDesglose = 10 };
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.A));
+            Type(box, 'a');
+            foreach (Keys key in new[] { Keys.D4, Keys.D3, Keys.OemPeriod, Keys.D1 })
+            {
+                Raise(box, "OnKeyDown", new KeyEventArgs(key));
+                Type(box, key == Keys.OemPeriod ? '.' : (char)('0' + key - Keys.D0));
+            }
+            Raise(box, "OnLeave", EventArgs.Empty);
+
+            Assert.Equal("4300000001", box.Text);
+        }
+
+        [Fact]
+        public void SlaveGridFiltersByTheMastersTextAndCopiesTheChosenValueBack()
+        {
+            DataTable cuentas = new DataTable();
+            cuentas.Columns.Add("CODIGO");
+            cuentas.Columns.Add("TITULO");
+            cuentas.Rows.Add("4300000001", "Cliente uno");
+            cuentas.Rows.Add("4300000002", "Cliente dos");
+            cuentas.Rows.Add("4000000001", "Proveedor");
+            using (Form form = new Form { Size = new Size(400, 300) })
+            {
+                TextBox master = new TextBox { Name = "cuenta" };
+                SlaveDataGrid grid = new SlaveDataGrid("lista", new[] { "CODIGO", "TITULO" }, new[] { "CODIGO", "TITULO" }, cuentas);
+                form.Controls.Add(master);
+                grid.AddMaster(master, new Rectangle(0, 25, 380, 200), "CODIGO");
+                form.CreateControl();
+                Raise(master, "OnEnter", EventArgs.Empty);
+                master.Text = "cliente";
+
+                Assert.Equal(2, ((DataView)grid.DataSource).Count);
+                bool matched = false;
+                grid.SlaveGridMatch += (sender, control) => matched = control == master;
+                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+
+                Assert.Equal("4300000002", master.Text);
+                Assert.True(matched);
+            }
+        }
+
+        [Fact]
+        public void BoundControlsWriteTheirEditsAndShowCommittedChanges()
+        {
+            DataTable tabla = new DataTable();
+            tabla.Columns.Add("NOMBRE");
+            DataRow fila = tabla.Rows.Add("Ana");
+            Panel panel = new Panel();
+            TextBox uno = new TextBox(), dos = new TextBox();
+            panel.Controls.Add(uno);
+            panel.Controls.Add(dos);
+            DataRowBindingManager manager = new DataRowBindingManager(panel);
+            Assert.True(manager.AddBinding(uno, "Text", fila, "NOMBRE"));
+            Assert.True(manager.AddBinding(dos, "Text", fila, "NOMBRE"));
+            Assert.Equal("Ana", dos.Text);
+
+            uno.Text = "Eva";
+            Raise(uno, "OnValidating", new CancelEventArgs());
+            Assert.Equal("Eva", fila["NOMBRE"]);
+            Assert.Equal("Ana", dos.Text);
+
+            fila.AcceptChanges();
+            Assert.Equal("Eva", dos.Text);
+            manager.SetBindingValue(dos, "Luz");
+            Assert.Equal("Luz", uno.Text);
+        }
+    }
+}
