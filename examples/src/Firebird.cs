@@ -5,10 +5,10 @@ using static Interfaces_Publicas.Estructuras;
 
 namespace Examples
 {
-    /// <summary>Creates a new Firebird database in the temporary folder from a schema script, as SYSDBA (ISC_USER, ISC_PASSWORD).</summary>
+    /// <summary>Creates a new Firebird database in the temporary folder from a schema script and any data scripts, as SYSDBA (ISC_USER, ISC_PASSWORD).</summary>
     public static class Firebird
     {
-        public static ParametrosConexion NewDatabase(string schemaScript)
+        public static ParametrosConexion NewDatabase(params string[] scripts)
         {
             ParametrosConexion conexion = new ParametrosConexion();
             conexion.servidor = "localhost";
@@ -19,7 +19,7 @@ namespace Examples
             using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
             {
                 bbdd.connectDataBase(conexion);
-                bbdd.ejecutaScript(File.ReadAllText(schemaScript));
+                foreach (string script in scripts) bbdd.ejecutaScript(File.ReadAllText(script));
             }
             return conexion;
         }

@@ -16,9 +16,10 @@ namespace Examples
                 case "contabilidad": SolsatixBBDDExample.Run(resto); return 0;
                 case "cuenta": JalveZoExample.Run(resto); return 0;
                 case "controles": ControlsExample.Run(resto); return 0;
+                case "plugin": MelroLinExample.Run(resto); return 0;
                 case "textos": MultilenguajeExample.Run(resto); return 0;
                 default:
-                    Console.WriteLine("Examples.exe resizer|utilidades|textos|contabilidad|cuenta|controles <arguments>");
+                    Console.WriteLine("Examples.exe resizer|utilidades|textos|contabilidad|plugin|cuenta|controles <arguments>");
                     return 1;
             }
         }

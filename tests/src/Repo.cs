@@ -18,5 +18,11 @@ namespace Tests
         {
             return Firebird.NewDatabase(File("002_ElredorSolsatixBBDD/schema.sql"));
         }
+
+        /// <summary>The external accounting program's database holding the example's small company (exercise 1).</summary>
+        public static ParametrosConexion ExternalDatabase()
+        {
+            return Firebird.NewDatabase(File("003_MelroLin/schema.sql"), File("examples/data/externa.sql"));
+        }
     }
 }

@@ -9,7 +9,7 @@ using Neutral_BBDD;
 
 namespace ElraNia
 {
-    public class Melvoto_Synchro : IAsientos, IEntidades, ISubcuentas, ICCC, IValidation, IEmpresa
+    public class Melvoto_Synchro : IAsientos, IEntidades, Interfaces_Solsatix.ISubcuentas, ICCC, IValidation, IEmpresa
     {
         #region  Miembros
 
@@ -59,14 +59,14 @@ namespace ElraNia
 
         /// <summary>
         /// Returns parties of type 1 or 2 for the year. The column aliases match the names
-        /// EntityInsertParameters reads back, except CODPOST, which that method reads as CODPOSTAL.
+        /// EntityInsertParameters reads back.
         /// </summary>
         public DataTable getEntidades(ParametrosConexion connectionParameters, int idEjercicio)
         {
             DataTable tablaEntidades = new DataTable();
 
             string strComandoEntidades = "SELECT ENT.NIF, ENT.NOMBRE, ENT.DIRECC AS DIRECCION_1, ENT.CIUDAD AS POBLACION, " +
-                                         "ENT.PROVIN AS PROVINCIA,  ENT.CODPOST, ENT.TELEFONO AS TELEFONO_1, " +
+                                         "ENT.PROVIN AS PROVINCIA,  ENT.CODPOST AS CODPOSTAL, ENT.TELEFONO AS TELEFONO_1, " +
                                          "ENT.EMAIL, ENT.IDTENT FROM ENTIDADES ENT WHERE ENT.IDTENT IN (1,2) AND ENT.IDEJER = " + idEjercicio.ToString();
 
             // localSelect swallows query errors, so a failed query comes back as an empty table
@@ -106,9 +106,9 @@ namespace ElraNia
                     DataRow[] subrows = tableSubctaEntidades.Select("CODIGOENTIDAD = '" + entityCode + "'");
                     if (subrows.Length > 0) 
                     {
-                        // CODIGOSUBCTA is placed unquoted, so it is compared as a number. Codes
+                        // CODIGO is placed unquoted, so it is compared as a number. Codes
                         // with leading zeros or non-digits will not match as text would.
-                        DataRow[] subcuentaToSynchroRow = tableSubcta.Select("CODIGOSUBCTA = " + subrows[0]["CODIGOSUBCTA"].ToString() + " AND IDESTADOREGISTRO = " + Convert.ToInt32(estadosRegistro.definitivo).ToString());
+                        DataRow[] subcuentaToSynchroRow = tableSubcta.Select("CODIGO = " + subrows[0]["CODIGOSUBCTA"].ToString() + " AND IDESTADOREGISTRO = " + Convert.ToInt32(estadosRegistro.definitivo).ToString());
                         if (subcuentaToSynchroRow.Length > 0)
                         {
                             // The subaccount must be inserted before the lookup further down,
@@ -184,8 +184,7 @@ namespace ElraNia
             lstParam.Add(1);    //tipo de residente
             lstParam.Add(1);    //NIFOK
             lstParam.Add(entityRow["DIRECCION_1"].ToString().Trim());
-            // The row must have a CODPOSTAL column. getEntidades returns it as CODPOST, so feeding
-            // its output back in throws.
+            // The row must have a CODPOSTAL column, as getEntidades returns it.
             lstParam.Add(entityRow["CODPOSTAL"].ToString().Trim());
             lstParam.Add(entityRow["POBLACION"].ToString().Trim());
             lstParam.Add(entityRow["PROVINCIA"].ToString().Trim());

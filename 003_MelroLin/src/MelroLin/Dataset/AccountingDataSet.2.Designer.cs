@@ -8,8 +8,6 @@ namespace MelroLin.Dataset {
         ///</summary>
         public partial class SUBCTARow : global::System.Data.DataRow {
             
-            private SUBCTADataTable tableSUBCTA;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetRECEQUIVNull() {
                 this[this.tableSUBCTA.RECEQUIVColumn] = global::System.Convert.DBNull;
