@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using static Interfaces_Publicas.Estructuras;
@@ -22,6 +23,18 @@ namespace Examples
                 foreach (string script in scripts) bbdd.ejecutaScript(File.ReadAllText(script));
             }
             return conexion;
+        }
+
+        /// <summary>The rows a query gives, on a connection of its own.</summary>
+        public static DataTable Query(ParametrosConexion conexion, string sql)
+        {
+            DataTable filas = new DataTable();
+            using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
+            {
+                bbdd.connectDataBase(conexion);
+                bbdd.consulta(sql, filas);
+            }
+            return filas;
         }
     }
 }

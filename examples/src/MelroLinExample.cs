@@ -30,10 +30,10 @@ namespace Examples
                 Console.WriteLine("setAccountingData: " + AccountingSynchronizer.setAccountingData("1", local, validacion));
             }
             string idEjercicio = AccountingSynchronizer.getIdExecise("1", local).ToString();
-            Print("local SUBCTA", Query(local, "SELECT CODIGO, TITULO, NIF FROM SUBCTA ORDER BY CODIGO"));
-            Print("local ENTIDAD", Query(local, "SELECT NIF, NOMBRE, CODPOSTAL, POBLACION FROM ENTIDAD ORDER BY NIF"));
+            Print("local SUBCTA", Firebird.Query(local, "SELECT CODIGO, TITULO, NIF FROM SUBCTA ORDER BY CODIGO"));
+            Print("local ENTIDAD", Firebird.Query(local, "SELECT NIF, NOMBRE, CODPOSTAL, POBLACION FROM ENTIDAD ORDER BY NIF"));
 
-            DataTable nuevas = Query(local, "SELECT * FROM SUBCTA WHERE 1 = 0"), entidades = Query(local, "SELECT * FROM ENTIDAD WHERE 1 = 0");
+            DataTable nuevas = Firebird.Query(local, "SELECT * FROM SUBCTA WHERE 1 = 0"), entidades = Firebird.Query(local, "SELECT * FROM ENTIDAD WHERE 1 = 0");
             DataRow proveedor = nuevas.Rows.Add();
             proveedor["IDEJERCICIO"] = idEjercicio; proveedor["CODIGO"] = "4000000002"; proveedor["TITULO"] = proveedor["NOMBRE"] = "Transportes Sur SL";
             proveedor["NIF"] = "B87654329"; proveedor["POBLACION"] = "Sevilla"; proveedor["CODPOSTAL"] = "41001";
@@ -62,20 +62,9 @@ namespace Examples
             exportApuntes.Columns.Add("TERNOM");
             Console.WriteLine("setAsientos: " + plugin.setAsientos(exportApuntes, externa, 1));
 
-            Print("external SUBCTA", Query(externa, "SELECT COD, TITULO, IDESTADOREGISTRO FROM SUBCTA ORDER BY IDSUBCTA"));
-            Print("external ENTIDADES", Query(externa, "SELECT NIF, NOMBRE, CODPOST, CIUDAD FROM ENTIDADES ORDER BY IDENT"));
-            Print("external APUNTES_TMP", Query(externa, "SELECT ASIEN, IDSUBCTA, CONCEPTO, EURODEBE, EUROHABER, IDCONTRA, FACTURA, IVA, BASEEURO, FECHA, TERNIF, TERNOM FROM APUNTES_TMP"));
-        }
-
-        private static DataTable Query(ParametrosConexion conexion, string sql)
-        {
-            DataTable filas = new DataTable();
-            using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
-            {
-                bbdd.connectDataBase(conexion);
-                bbdd.consulta(sql, filas);
-            }
-            return filas;
+            Print("external SUBCTA", Firebird.Query(externa, "SELECT COD, TITULO, IDESTADOREGISTRO FROM SUBCTA ORDER BY IDSUBCTA"));
+            Print("external ENTIDADES", Firebird.Query(externa, "SELECT NIF, NOMBRE, CODPOST, CIUDAD FROM ENTIDADES ORDER BY IDENT"));
+            Print("external APUNTES_TMP", Firebird.Query(externa, "SELECT ASIEN, IDSUBCTA, CONCEPTO, EURODEBE, EUROHABER, IDCONTRA, FACTURA, IVA, BASEEURO, FECHA, TERNIF, TERNOM FROM APUNTES_TMP"));
         }
 
         private static DataTable Export(Func<Stream, bool> exportar)

@@ -34,13 +34,7 @@ namespace Tests
 
         private DataTable Query(string sql)
         {
-            DataTable filas = new DataTable();
-            using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
-            {
-                bbdd.connectDataBase(local);
-                bbdd.consulta(sql, filas);
-            }
-            return filas;
+            return Examples.Firebird.Query(local, sql);
         }
 
         [Fact]
