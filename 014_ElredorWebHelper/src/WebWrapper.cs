@@ -70,7 +70,7 @@ namespace Elredor.WebHelper
         {
             string url = baseUrl.TrimEnd('/') + "/" + recurso.TrimStart('/');
             if (accion != Acciones.post && !string.IsNullOrEmpty(parametros)) url += "?" + parametros;
-            ThreadPool.QueueUserWorkItem(delegate
+            EnSegundoPlano(delegate
             {
                 ArgumentoProgresoPeticionWebService argumento = new ArgumentoProgresoPeticionWebService { Pedidor = pedidor, IsAllDone = true };
                 try
@@ -112,7 +112,7 @@ namespace Elredor.WebHelper
         /// </summary>
         public void DescargarFichero(Uri uri, Stream destino, object pedidor)
         {
-            ThreadPool.QueueUserWorkItem(delegate
+            EnSegundoPlano(delegate
             {
                 ArgumentoProgresoPeticionWebService argumento = new ArgumentoProgresoPeticionWebService { Pedidor = pedidor, IsAllDone = true, Resultado = destino };
                 try
@@ -129,6 +129,15 @@ namespace Elredor.WebHelper
                 }
                 Notificar(argumento);
             });
+        }
+
+        /// <summary>
+        /// Runs the request on a thread of its own: it blocks on the network, and the provider
+        /// itself needs pool threads to complete it.
+        /// </summary>
+        private static void EnSegundoPlano(ThreadStart trabajo)
+        {
+            new Thread(trabajo) { IsBackground = true }.Start();
         }
 
         private static HttpWebRequest CrearPeticion(Uri uri, Acciones accion)

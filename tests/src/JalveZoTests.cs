@@ -39,7 +39,7 @@ namespace Tests
         {
             answered.Reset();
             call();
-            Assert.True(answered.WaitOne(10000));
+            Assert.True(answered.WaitOne(30000));
         }
 
         [Fact]

@@ -52,7 +52,7 @@ namespace VendorServer
                 HttpListenerContext context;
                 try { context = listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Answer(context));
+                new Thread(() => Answer(context)) { IsBackground = true }.Start();
             }
         }
 
