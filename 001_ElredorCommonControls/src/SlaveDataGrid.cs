@@ -37,6 +37,11 @@ namespace Elredor.Common.Controls
         /// does not reopen the grid.
         /// </summary>
         bool is_opened;
+        /// <summary>
+        /// True while the grid resizes: Mono's DataGridView raises Scroll from its own resize, and
+        /// that is no scroll of the user's.
+        /// </summary>
+        bool is_resizing;
         MasterInfo current_master_info;
         DataTable data_source;
         Dictionary<string, MasterInfo> master_controls;
@@ -408,9 +413,18 @@ namespace Elredor.Common.Controls
             HideSlave();
         }
 
+        protected override void OnResize(EventArgs e)
+        {
+            is_resizing = true;
+            base.OnResize(e);
+            is_resizing = false;
+        }
+
         void SlaveDataGrid_Scroll(object sender, ScrollEventArgs e)
         {
-            if (!Focused)
+            // A scroll the user makes focuses the grid; one raised by a resize leaves the focus
+            // in the master, which would otherwise leave and hide the grid.
+            if (!Focused && !is_resizing)
                 Focus();
         }
 
@@ -506,9 +520,10 @@ namespace Elredor.Common.Controls
 
         void MasterControl_Leave(object sender, EventArgs e)
         {
-            // Hides the grid unless focus has moved into the grid itself, so clicking a row does
-            // not close it first.
-            if (!Focused || (current_master_info != null && current_master_info.MasterControl.Focused))
+            // Hides the grid unless focus is moving into the grid itself, so clicking a row does
+            // not close it first. Mono raises Leave before the focus moves, once the container's
+            // active control is already the grid.
+            if (GetContainerControl().ActiveControl != this)
             {
                 current_master_info = null;
                 is_opened = false;

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using Elredor.Common.Controls;
@@ -99,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SlaveGridFiltersByTheMastersTextAndCopiesTheChosenValueBack()
+        public void SlaveGridOpensUnderTheFocusedMasterAndCopiesTheChosenRowBack()
         {
             DataTable cuentas = new DataTable();
             cuentas.Columns.Add("CODIGO");
@@ -113,17 +115,27 @@ namespace Tests
                 SlaveDataGrid grid = new SlaveDataGrid("lista", new[] { "CODIGO", "TITULO" }, new[] { "CODIGO", "TITULO" }, cuentas);
                 form.Controls.Add(master);
                 grid.AddMaster(master, new Rectangle(0, 25, 380, 200), "CODIGO");
-                form.CreateControl();
-                Raise(master, "OnEnter", EventArgs.Empty);
-                master.Text = "cliente";
-
-                Assert.Equal(2, ((DataView)grid.DataSource).Count);
                 bool matched = false;
                 grid.SlaveGridMatch += (sender, control) => matched = control == master;
-                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+                form.Show();
+                Assert.True(master.Focus());
 
+                master.Text = "4000000001";
+                Assert.False(grid.Visible);
+                master.Text = "43";
+                Assert.True(grid.Visible);
+                Assert.True(master.Focused);
+                Assert.Equal(new Point(0, 25), grid.Location);
+                Assert.Equal(2, ((DataView)grid.DataSource).Count);
+
+                // Down then Return in the master, as key events of the X server (the pointer over the
+                // master, which the server hands them to): Down moves from the first row to the second.
+                Point point = master.PointToScreen(new Point(5, 5));
+                Process.Start("xdotool", string.Format("mousemove --sync {0} {1} key Down Return", point.X, point.Y)).WaitForExit();
+                for (int i = 0; i < 100 && grid.Visible; i++) { Application.DoEvents(); Thread.Sleep(20); }
                 Assert.Equal("4300000002", master.Text);
                 Assert.True(matched);
+                Assert.False(grid.Visible);
             }
         }
 
