@@ -125,9 +125,10 @@ namespace Elredor.UpdateManager
 						string operation = String.Format("Comprobando version {0}", version_instalada);
 
 						// Once a pending update is found, the download starts at once. Progress 1
-						// switches the bar to continuous.
-						this.updater.DownloadNewVersion();
+						// switches the bar to continuous first: an installer downloaded earlier ends
+						// the download, and may close the form, within this call.
 						UpdateProgressBar(operation, 1);
+						this.updater.DownloadNewVersion();
 						return;
 					}
 					else if (checkStatus == CheckStatus.DownloadingNewVersion)
@@ -214,8 +215,10 @@ namespace Elredor.UpdateManager
 
 		private void FrmUpdateViewer_Load(object sender, EventArgs e)
 		{
-			this.StartCheckVersion();
+			// The window shows before the check: a version already downloaded is installed within
+			// the check, which closes the form.
 			this.MostrarVentana();
+			this.StartCheckVersion();
 		}
 
 		private void Updater_UpdateDataChanged(object sender, CheckUpdateData e)

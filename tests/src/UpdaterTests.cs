@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using Elredor.UpdateManager;
 using Xunit;
 
@@ -111,6 +112,23 @@ namespace Tests
             Assert.Single(otraVez);
             Assert.Equal(CheckStatus.ReadyForInstall, otraVez[0].CurrentCheckStatus);
             Assert.Equal(ProductStatus.UpdatePending, otraVez[0].CurrentProductStatus);
+        }
+
+        [Fact]
+        public void TheViewerRunsAVersionReadyForInstallAndCloses()
+        {
+            string instalado = Path.Combine(productFolder, "instalado");
+            Installer("_2.0.0.exe", "#!/bin/sh\ntouch " + instalado + "\n");
+            Check(() => { });
+            Process.Start("chmod", "+x " + UpdateFolder(Path.GetFileNameWithoutExtension(product) + "_2.0.0_2.0.0.exe")).WaitForExit();
+
+            FrmUpdateViewer viewer = new FrmUpdateViewer();
+            viewer.Use(new Updater(null, FileVersionInfo.GetVersionInfo(product)));
+            Application.Run(viewer);
+
+            Assert.False(File.Exists(UpdateFolder(".update_manager.xml")));
+            for (int i = 0; i < 100 && !File.Exists(instalado); i++) Thread.Sleep(50);
+            Assert.True(File.Exists(instalado));
         }
 
         [Fact]
