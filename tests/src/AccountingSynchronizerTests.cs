@@ -63,6 +63,8 @@ namespace Tests
             Assert.True(AccountingSynchronizer.clearAccountingData(idEjercicio, local));
             Assert.Equal(0, Query("SELECT * FROM SUBCTA").Rows.Count);
             Assert.Equal("B99999999", Query("SELECT NIF FROM ENTIDAD").Rows[0]["NIF"]);
+            foreach (string enlaces in new[] { "SUBCTA_SUBCTA", "SUBCTAIMPUESTO", "SUBCTA_ENTIDAD" })
+                Assert.Equal(0, Query("SELECT * FROM " + enlaces + " WHERE IDEJERCICIO = " + idEjercicio).Rows.Count);
         }
 
         [Fact]
