@@ -189,6 +189,7 @@ namespace Elredor.JalveZo
                     if (strXML.Contains("Session Expired")) session.token = string.Empty;
                     if (StatusUpdater != null) StatusUpdater(this, strXML);
                 }
+                else if (StatusUpdater != null) StatusUpdater(this, exp.Message);
             }
         }
     }

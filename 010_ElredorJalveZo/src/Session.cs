@@ -175,7 +175,7 @@ namespace Elredor.JalveZo
 
             string timeStamp = DateTime.Now.ToString();
             string signature = Common.getSignature(eMail+ timeStamp);
-            webservice.InvocarAsincrono(Acciones.head, "Login", "user=" + eMail.Trim() + "&timeStamp=" + timeStamp + "&signature=" + signature, null, ContentType.Any, null);
+            webservice.InvocarAsincrono(Acciones.head, "Login", "user=" + Uri.EscapeDataString(eMail.Trim()) + "&timeStamp=" + timeStamp + "&signature=" + signature, null, ContentType.Any, null);
             return true;
         }
 
@@ -193,7 +193,7 @@ namespace Elredor.JalveZo
 
 
 
-            url = "user=" + user.Trim() + "&password=" + password.Trim() + "&NumeroSerie=" + this.SerialNumber.Trim();
+            url = "user=" + Uri.EscapeDataString(user.Trim()) + "&password=" + Uri.EscapeDataString(password.Trim()) + "&NumeroSerie=" + this.SerialNumber.Trim();
             url = signUrl(url, user.Trim(), password.Trim(), this.SerialNumber);
             webservice.InvocarAsincrono(Acciones.post, "Login", url, null, ContentType.Any, null);
 
@@ -353,12 +353,14 @@ namespace Elredor.JalveZo
             string reset = login_result.DocumentElement.GetAttribute("PasswordReset");
             if (reset == "1")
             {
-                StatusUpdater(this, EventType.PasswordReset, string.Empty);
+                if (StatusUpdater != null)
+                    StatusUpdater(this, EventType.PasswordReset, string.Empty);
                 return;
             }
             if (string.IsNullOrEmpty(loging) == false)
             {
                 this.token = string.Empty;
+                this.logginOffLine = false;
 
                 if (loging == "1")
                 {
@@ -446,7 +448,7 @@ namespace Elredor.JalveZo
                 {
                     if (e.Estado == EstadoPeticion.Error)
                     {
-                        if (ComputerIsConnected())
+                        if (ComputerIsConnected() || this.user == null)
                         {
                             StatusUpdater(this, EventType.Desconocido, e.ErrorInf.Message);
                         }
@@ -472,6 +474,8 @@ namespace Elredor.JalveZo
                     if (StatusUpdater != null)
                         StatusUpdater(this, EventType.Desconocido, info);
                 }
+                else if (StatusUpdater != null)
+                    StatusUpdater(this, EventType.Desconocido, err.Message);
             }
         }
 
@@ -481,7 +485,7 @@ namespace Elredor.JalveZo
         {
             try
             {
-                Dns.GetHostEntry(Common.Site);
+                Dns.GetHostEntry(new Uri(Common.Site).Host);
                 return true;
             }
             catch

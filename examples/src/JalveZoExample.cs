@@ -10,8 +10,8 @@ namespace Examples
     /// <summary>
     /// cuenta &lt;port&gt;: starts the stand-in account service there (user demo, password secreto),
     /// logs in with a wrong and a right password, checks the session, reads the balance, the
-    /// movements and the price list, prints the buy URL and logs out; then, with the stand-in
-    /// stopped, logs in offline from the cache.
+    /// movements and the price list, prints the buy URL and logs out; then stops the stand-in (a
+    /// login reports the error) and, with no network, logs in offline from the cache.
     /// </summary>
     static class JalveZoExample
     {
@@ -43,6 +43,8 @@ namespace Examples
 
             servidor.Stop();
             Console.WriteLine("stand-in stopped");
+            Step("login demo/secreto (service down)", () => NewSession().Login("demo", "secreto"));
+            Common.Site = "http://sin-red.invalid/";  // no network: the service's host is not found
             Step("offline login demo/secreto", () => NewSession().Login("demo", "secreto"));
             Step("offline login demo/otra", () => NewSession().Login("demo", "otra"));
         }

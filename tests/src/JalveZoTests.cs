@@ -18,7 +18,7 @@ namespace Tests
         {
             int port = UpdaterTests.FreePort();
             Common.Site = "http://127.0.0.1:" + port + "/";
-            server = new VendorServer.VendorServer(port, Path.GetTempPath(), new Dictionary<string, string> { { "ana", "clave1" } });
+            server = new VendorServer.VendorServer(port, Path.GetTempPath(), new Dictionary<string, string> { { "ana", "clave1" }, { "luis", "p&s=1+2" } });
         }
 
         public void Dispose()
@@ -57,9 +57,19 @@ namespace Tests
             string cache = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "elredor.dat");
             Assert.DoesNotContain("ana", File.ReadAllText(cache));
 
+            Assert.Equal(32, LogIn("luis", "p&s=1+2").token.Length);
+
+            // With the service down but its host found, the error is reported: no offline login.
             server.Stop();
-            Assert.True(LogIn("ana", "clave1").logginOffLine);
-            Assert.False(LogIn("ana", "clave2").isLogged);
+            Assert.False(LogIn("ana", "clave1").isLogged);
+            Assert.Equal(Session.EventType.Desconocido, lastType);
+
+            // With no network (the host is not found), the cache answers.
+            Common.Site = "http://sin-red.invalid/";
+            Session offline = LogIn("ana", "clave1");
+            Assert.True(offline.logginOffLine);
+            Answer(() => offline.Login("ana", "clave2"));
+            Assert.False(offline.isLogged);
             Assert.Equal("Usuario o password incorrectos", lastInfo);
         }
 
@@ -93,6 +103,9 @@ namespace Tests
             Answer(saldo.UpdateMovements);
             Assert.Equal(2, saldo.movementsList.Rows.Count);
             Assert.Equal("Validacion", saldo.movementsList.Rows[1]["CONCEPTO"]);
+            // With no movements the reply holds no table: the caller is told all the same.
+            server.Accounts.SetBalance("ana", 250);
+            Answer(saldo.UpdateMovements);
             Assert.Equal(2, saldo.GetProductsList().Rows.Count);
             Assert.Contains("movimientoSaldo=100&token=" + session.token, saldo.getBuyURL(100));
         }
