@@ -28,12 +28,9 @@ namespace Elredor.UpdateManager
             {
                 parentProcess = GetParentProcess();
                 if (parentProcess == null) return;
-                ejecutable = parentProcess.ProcessName;
+                ejecutable = parentProcess.MainModule.FileName;
             }
 
-            // File.Exists resolves relative paths against the working directory, so a bare process
-            // name from GetParentProcess only passes when such a file exists there; otherwise no
-            // window opens.
             if (File.Exists(ejecutable))
             {
                 FileVersionInfo elredorControllerVersionInfo = FileVersionInfo.GetVersionInfo(ejecutable);

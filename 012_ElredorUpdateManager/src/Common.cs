@@ -60,7 +60,7 @@ namespace Elredor.UpdateManager
             if (esperarPorFinProceso)
             {
                 process.WaitForExit();
-                ret_exec_process = process.HasExited;
+                ret_exec_process = process.HasExited && process.ExitCode == 0;
             }
             
             return ret_exec_process;
@@ -76,6 +76,7 @@ namespace Elredor.UpdateManager
 
             PerformanceCounter pc = new PerformanceCounter("Process", "Creating Process ID", Process.GetCurrentProcess().ProcessName);
             float pId = pc.NextValue();
+            pc.Dispose();
             try
             {
                 ret_process = Process.GetProcessById((int)pId);

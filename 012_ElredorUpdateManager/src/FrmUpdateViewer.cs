@@ -79,8 +79,8 @@ namespace Elredor.UpdateManager
 			screen_width = Screen.PrimaryScreen.WorkingArea.Width;
 			form_height = this.Height;
 			form_width = this.Width;
-			posX = screen_width - form_width;
-			posY = screen_height - form_height;
+			posX = window_area.X + screen_width - form_width;
+			posY = window_area.Y + screen_height - form_height;
 
 			this.Location = new Point(posX, posY);
 		}
@@ -143,7 +143,7 @@ namespace Elredor.UpdateManager
 						// just closes.
 						if (product_status == ProductStatus.UpdateMandatory)
 						{
-							this.MostrarVentana();
+							this.Invoke(new CloseCB(this.MostrarVentana));
 							updater.InstallNewVersion();
 						}
 						
@@ -153,7 +153,7 @@ namespace Elredor.UpdateManager
 					}
 					else if (checkStatus == CheckStatus.ReadyForInstall)
 					{
-						this.MostrarVentana();
+						this.Invoke(new CloseCB(this.MostrarVentana));
 						updater.InstallNewVersion();
 						this.Invoke(new CloseCB(this.CloseUpdateViewer));
 						return;

@@ -105,7 +105,7 @@ namespace Elredor.UpdateManager
         public bool DownloadNewVersion()
         {
             download_retries++;
-            if (download_retries >= MAX_DOWNLOAD_RETRIES)
+            if (download_retries > MAX_DOWNLOAD_RETRIES)
             {
                 this.WriteLog("MAXIMO NUMERO DE INTENTOS DE DESCARGA...");
                 return false;

@@ -132,6 +132,30 @@ namespace Tests
         }
 
         [Fact]
+        public void AViewerHiddenByItsUserIsShownAgainOnItsOwnThreadToRunAMandatoryVersion()
+        {
+            Installer("_2.0.0_obligatoria.exe", "instalador 2.0.0");
+            FrmUpdateViewer viewer = new FrmUpdateViewer();
+            Updater updater = new Updater(null, FileVersionInfo.GetVersionInfo(product));
+            // The user closes the window, which hides it to the notification area, while the check
+            // goes on; hiding it and showing it again each re-create its handle.
+            List<int> hilos = null;
+            viewer.HandleCreated += (sender, e) => { if (hilos != null) hilos.Add(Thread.CurrentThread.ManagedThreadId); };
+            updater.UpdateDataChanged += (sender, e) =>
+            {
+                if (e.CurrentCheckStatus == CheckStatus.CheckingVersion) viewer.Invoke(new Action(() => { hilos = new List<int>(); viewer.Close(); }));
+            };
+            viewer.Use(updater);
+            Application.Run(viewer);
+
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            Assert.Equal(new[] { ui, ui }, hilos);
+            // Installed: the flag file that keeps a version ready is gone.
+            Assert.True(File.Exists(UpdateFolder(Path.GetFileNameWithoutExtension(product) + "_2.0.0_obligatoria_2.0.0.exe")));
+            Assert.False(File.Exists(UpdateFolder(".update_manager.xml")));
+        }
+
+        [Fact]
         public void AnUpToDateProductEndsAtTheCheck()
         {
             Installer("_1.0.0_obligatoria.exe", "instalador 1.0.0");
@@ -154,7 +178,7 @@ namespace Tests
             Assert.True(eventos[eventos.Count - 1].Error);
             Assert.False(File.Exists(UpdateFolder(".update_manager.xml")));
             Assert.Empty(Directory.GetFiles(UpdateFolder(""), "*.exe"));
-            Assert.Equal(2, eventos.FindAll(e => !e.Error && e.CurrentCheckStatus == CheckStatus.DownloadingNewVersion && e.Progress == 100).Count);
+            Assert.Equal(3, eventos.FindAll(e => !e.Error && e.CurrentCheckStatus == CheckStatus.DownloadingNewVersion && e.Progress == 100).Count);
         }
 
         [Fact]
