@@ -151,9 +151,8 @@ namespace Elredor.Common.Controls
 
                 DataRowBindingContext context = new DataRowBindingContext(target_control, data, column, control_property);
                 bindings.Add(context);
-                // Subscribed once per binding, so a table with several bound controls raises this
-                // handler several times for one commit; each pass just pushes the same values
-                // again.
+                // Subscribed once per table, however many of its rows' controls are bound.
+                data.Table.RowChanged -= new DataRowChangeEventHandler(this.Table_RowChanged);
                 data.Table.RowChanged += new DataRowChangeEventHandler(this.Table_RowChanged);
                 controls_index.Add(target_control, context);
                 // The control shows the row's current value as soon as it is bound.
@@ -173,7 +172,7 @@ namespace Elredor.Common.Controls
             // property.
             if (pinfo != null && value != DBNull.Value)
             {
-                pinfo.SetValue(target_control, value, null);
+                pinfo.SetValue(target_control, pinfo.PropertyType == typeof(string) ? Convert.ToString(value) : value, null);
             }
             else
             {

@@ -62,13 +62,14 @@ namespace Elredor.Common.Controls
         {
             set
             {
+                if (tabsHeadersVisible == value)
+                    return;
                 tabsHeadersVisible = value;
 
                 if (tabsHeadersVisible)
                 {
                     Alignment = previousTabAlignment;
-                    // Showing headers again gives back the 23 pixels added when they were hidden,
-                    // so calls must alternate; setting true twice shrinks the control twice.
+                    // Showing headers again gives back the 23 pixels added when they were hidden.
                     Height = Height - 23;
                 }
                 else
@@ -167,8 +168,7 @@ namespace Elredor.Common.Controls
 		{
 			for(int i=LogTab.Count - 1; i >= 0; i--)
 			{
-                // Unlike getLastPositionGroup, this assumes every surviving page has a Tag.
-                if (TabPages[LogTab[i]] != null && TabPages[LogTab[i]].Tag.ToString() == grupo)
+                if (TabPages[LogTab[i]] != null && Convert.ToString(TabPages[LogTab[i]].Tag) == grupo)
 				    return getIndexTab(LogTab[i]);
 			}
 			

@@ -83,15 +83,8 @@ namespace Elredor.Common.Controls
 
                 else if (!value.Equals(_valorNumerico))
                 {
-                    if ((!string.IsNullOrEmpty(this.Text)))
-                    {
-                        _valorNumerico = System.Convert.ToDouble(this.Text);
-                    }
-                    else
-                    {
-                        this.Text = System.Convert.ToString(0);
-                        _valorNumerico = System.Convert.ToDouble(0);
-                    }
+                    _valorNumerico = System.Convert.ToDouble(value);
+                    this.Text = System.Convert.ToString(_valorNumerico);
                 }
             }
         }
@@ -146,7 +139,7 @@ namespace Elredor.Common.Controls
                 izquierdaPulsar = this.Text.Substring(0, this.SelectionStart);
                 derechaPulsar = this.Text.Substring(this.SelectionStart + this.SelectionLength,
                     this.Text.Length - this.SelectionStart - this.SelectionLength);
-                mitadPintado = !((derechaPulsar.IndexOf(',', 0) == -1) ? true : false);
+                mitadPintado = !((derechaPulsar.IndexOf(decimalSeparator, 0) == -1) ? true : false);
                 this.Text = this.Text.Remove(this.SelectionStart,
                                                       this.SelectionLength);
             }
@@ -158,7 +151,7 @@ namespace Elredor.Common.Controls
                 izquierdaPulsar = this.Text.Substring(0, this.SelectionStart);
                 derechaPulsar = this.Text.Substring(this.SelectionStart + this.SelectionLength,
                     this.Text.Length - this.SelectionStart - this.SelectionLength);
-                mitadPintado = !((derechaPulsar.IndexOf(',', 0) == -1) ? true : false);
+                mitadPintado = !((derechaPulsar.IndexOf(decimalSeparator, 0) == -1) ? true : false);
                 }
             }
 //---controlo si es un numero comprueo que hay una coma en el texto del TexBox
@@ -170,6 +163,11 @@ namespace Elredor.Common.Controls
                 if (YaHabiaComas())//si hubiera comas en el texto
                 {
                     if (numeroDecimalesEscritos() == numeroDecimales && !mitadPintado)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
+                    else if (mitadPintado && numeroEnterosEscritos() == numeroEnteros)
                     {
                         e.Handled = true;
                         return;
@@ -192,12 +190,13 @@ namespace Elredor.Common.Controls
                     else if (!string.IsNullOrEmpty(izquierdaPulsar))
                     {
                         Text = izquierdaPulsar + e.KeyChar + derechaPulsar;
+                        SelectionStart = (izquierdaPulsar + e.KeyChar).Length;
                         e.Handled = true;
                         return;
                     }
                 }
             }
-            else if (keypressed.Equals(",")) // el caracter es una coma
+            else if (keypressed.Equals(decimalSeparator.ToString())) // el caracter es el separador decimal
             {
                 if (YaHabiaComas())
                 {
@@ -218,7 +217,7 @@ namespace Elredor.Common.Controls
                 }
                 else
                 {
-                    e.KeyChar = ',';
+                    e.KeyChar = decimalSeparator;
                     return;
                 }
             }
@@ -255,7 +254,7 @@ namespace Elredor.Common.Controls
         #region metodos auxiliares
         public bool YaHabiaComas()
         {
-            return !((this.Text.IndexOf(',', 0) == -1) ? true : false);
+            return !((this.Text.IndexOf(decimalSeparator, 0) == -1) ? true : false);
         }
         public bool YaHabiaNegativo()
         {
@@ -269,7 +268,7 @@ namespace Elredor.Common.Controls
             }
             else
             {
-                string[] auxSplit = this.Text.Split(',');
+                string[] auxSplit = this.Text.Split(decimalSeparator);
                 return auxSplit[0].Length;
             }
         }
@@ -281,7 +280,7 @@ namespace Elredor.Common.Controls
             }
             else
             {
-                string[] auxSplit = this.Text.Split(',');
+                string[] auxSplit = this.Text.Split(decimalSeparator);
                 return auxSplit[1].Length;
             }
         }

@@ -232,13 +232,14 @@ namespace Elredor.Common.Controls
             bool show = true;
             if (dataView != null)
             {
-                // Quotes, semicolons, newlines and the LIKE wildcards * and ? are turned into
-                // spaces so the typed text cannot break or widen the filter expression.
+                // Quotes, semicolons, newlines, the LIKE wildcards * and % and the ? are turned
+                // into spaces so the typed text cannot break or widen the filter expression.
                 string searchText = textmatch.Replace('\'', ' ');
                 searchText = searchText.Replace(';', ' ');
                 searchText = searchText.Replace('\n', ' ');
                 searchText = searchText.Replace('*', ' ');
                 searchText = searchText.Replace('?', ' ');
+                searchText = searchText.Replace('%', ' ');
                 searchText = searchText.Replace('\'', ' ');
 
                 try
@@ -286,17 +287,16 @@ namespace Elredor.Common.Controls
             // The grid shows only for the focused master and only when at least one row matches.
             if (show && dataView != null && dataView.Count > 0 && masterControl.Focused)
             {
-                if(masterControl.Text.Trim() == string.Empty)
+                if(masterControl.Text.Trim() == string.Empty && !show_all_rows_without_text)
                 {
                     show = false;
                 }
                 
                 // A single match whose value already equals the master's text hides the grid,
-                // because there is nothing left to pick. The cast assumes that column holds
-                // strings.
+                // because there is nothing left to pick.
                 if (dataView.Count == 1)
                 {
-                    show = (string)dataView[0][master_info.column_value] != masterControl.Text;
+                    show = dataView[0][master_info.column_value].ToString() != masterControl.Text;
                 }
             }
             else
@@ -390,7 +390,7 @@ namespace Elredor.Common.Controls
                     if (textbox.Focus())
                     {
                         textbox.SelectionStart = textbox.Text.Length;
-                        SendKeys.Send(e.KeyChar.ToString());
+                        SendKeys.Send("+^%~(){}[]".IndexOf(e.KeyChar) >= 0 ? "{" + e.KeyChar + "}" : e.KeyChar.ToString());
                     }
                 }
             }

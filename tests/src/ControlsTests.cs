@@ -68,15 +68,32 @@ namespace Tests
             tabs.delTab(7);
             Assert.Equal(2, tabs.TabPages.Count);
             Assert.Equal(1, tabs.getLastTabVisited("compras"));
+            // A page of no group, the newest visited, is passed over.
+            tabs.addTab(null, new Label());
+            Assert.Equal(1, tabs.getLastTabVisited("compras"));
         }
 
         [Fact]
         public void NumericTextBoxKeepsOneSeparatorAndItsDigitLimits()
         {
-            NumericTextBox box = new NumericTextBox { numeroEnteros = 3, numeroDecimales = 2, Text = "" };
+            NumericTextBox box = new NumericTextBox { decimalSeparator = ',', numeroEnteros = 3, numeroDecimales = 2, Text = "" };
             foreach (char key in "12345.6,78x-") Type(box, key);
 
             Assert.Equal("123,67", box.Text);
+            // Before the comma the whole part keeps its limit.
+            box.SelectionStart = 1;
+            Type(box, '9');
+            Assert.Equal("123,67", box.Text);
+            // A digit typed inside the number leaves the caret after it.
+            box.Text = "12";
+            box.SelectionStart = 1;
+            Type(box, '5');
+            Type(box, ',');
+            Assert.Equal("15,2", box.Text);
+            // Where the culture's separator is the dot, the dot is kept and the comma refused.
+            NumericTextBox punto = new NumericTextBox { decimalSeparator = '.', numeroEnteros = 3, numeroDecimales = 2, Text = "" };
+            foreach (char key in "1,5.2") Type(punto, key);
+            Assert.Equal("15.2", punto.Text);
             Type(box, '\b');
             box.Text = "";
             Type(box, '-');
@@ -109,6 +126,7 @@ namespace Tests
             cuentas.Rows.Add("4300000001", "Cliente uno");
             cuentas.Rows.Add("4300000002", "Cliente dos");
             cuentas.Rows.Add("4000000001", "Proveedor");
+            cuentas.Rows.Add(null, "Sin codigo");
             using (Form form = new Form { Size = new Size(400, 300) })
             {
                 TextBox master = new TextBox { Name = "cuenta" };
@@ -117,11 +135,19 @@ namespace Tests
                 grid.AddMaster(master, new Rectangle(0, 25, 380, 200), "CODIGO");
                 bool matched = false;
                 grid.SlaveGridMatch += (sender, control) => matched = control == master;
+                grid.ShowAllRowsOnEmptyControl = true;
                 form.Show();
                 Assert.True(master.Focus());
 
                 master.Text = "4000000001";
                 Assert.False(grid.Visible);
+                // Emptied, the master shows every row.
+                master.Text = "";
+                Assert.True(grid.Visible);
+                Assert.Equal(4, ((DataView)grid.DataSource).Count);
+                // The one row found by its title has no code: the grid stays open to pick it.
+                master.Text = "Sin c";
+                Assert.True(grid.Visible);
                 master.Text = "43";
                 Assert.True(grid.Visible);
                 Assert.True(master.Focused);
@@ -144,12 +170,20 @@ namespace Tests
         {
             DataTable tabla = new DataTable();
             tabla.Columns.Add("NOMBRE");
-            DataRow fila = tabla.Rows.Add("Ana");
+            tabla.Columns.Add("IMPORTE", typeof(decimal));
+            DataRow fila = tabla.Rows.Add("Ana", 12.5m);
             Panel panel = new Panel();
-            TextBox uno = new TextBox(), dos = new TextBox();
+            TextBox uno = new TextBox(), dos = new TextBox(), texto = new TextBox();
+            NumericTextBox importe = new NumericTextBox();
             panel.Controls.Add(uno);
             panel.Controls.Add(dos);
             DataRowBindingManager manager = new DataRowBindingManager(panel);
+            // A number shows in a text property, and in the numeric box's own value.
+            Assert.True(manager.AddBinding(texto, "Text", fila, "IMPORTE"));
+            Assert.True(manager.AddBinding(importe, "valorNumerico", fila, "IMPORTE"));
+            Assert.Equal(12.5m.ToString(), texto.Text);
+            Assert.Equal(12.5, importe.valorNumerico);
+            Assert.Equal(12.5.ToString(), importe.Text);
             Assert.True(manager.AddBinding(uno, "Text", fila, "NOMBRE"));
             Assert.True(manager.AddBinding(dos, "Text", fila, "NOMBRE"));
             Assert.Equal("Ana", dos.Text);
