@@ -407,6 +407,8 @@ namespace Elredor.SolsatixBBDD
             else
             {
                 result = false;
+                objNeutral.disconnectDataBase();
+                objNeutral.Dispose();
             }
 
             return result;
@@ -892,12 +894,8 @@ namespace Elredor.SolsatixBBDD
                             // The id returned here is not used; only the link insert that follows
                             // writes data.
                             getId("SUBCTA", "IDSUBCTA", " WHERE CODIGO = '" + escapeSqlLiteral(subcuenta["CODIGO"].ToString().Trim()) + "' AND IDEJERCICIO = " + formatSqlInteger(idEjercicio), objNeutral);
-                            result = InsertBookAccountEntity(objNeutral, subcuenta["CODIGO"].ToString().Trim(), tableEntidad.Rows[0]["NIF"].ToString().Trim(), idEjercicio);
+                            result = InsertBookAccountEntity(objNeutral, subcuenta["CODIGO"].ToString().Trim(), tableEntidad.Rows[0]["NIF"].ToString().Trim(), idEjercicio) && result;
                         }
-                        // This overwrites the result for every processed account, so the method
-                        // reports the outcome of the last account with a NIF and not of all of
-                        // them.
-                        result = true;
                     }
                     catch
                     {
@@ -1128,7 +1126,7 @@ namespace Elredor.SolsatixBBDD
                         {
                             // Every withheld-tax row is applied to each new group. The withholding
                             // posting for that group is read at the same taxIndex.
-                            DataRow[] taxWithheldedList = metadataDataset.Tables["TAX"].Select(" TaxesWithheld_Id not is null ");
+                            DataRow[] taxWithheldedList = metadataDataset.Tables["TAX"].Select(" TaxesWithheld_Id is not null ");
 
                             foreach (var taxWithhelded in taxWithheldedList)
                             {
@@ -1545,12 +1543,11 @@ namespace Elredor.SolsatixBBDD
 
         /// <summary>
         /// Returns the IDPORCENTAJETI for a tax type and percentage, or 0 if there is none. The
-        /// percentage is concatenated in the current culture, so the filter text depends on the
-        /// thread's number format.
+        /// percentage goes into the filter text in the invariant culture that the filter reads.
         /// </summary>
         private static int findPorcentajeTipoImpuesto(int tipoImpuesto, decimal porcentaje, DataTable tablePorcentajeTipoImpuesto)
         {
-            DataRow[] listaPorcentajeTipoImpuesto = tablePorcentajeTipoImpuesto.Select("IDTIPOIMPUESTO = " + tipoImpuesto.ToString() + " AND PORCENTAJE = " + porcentaje);
+            DataRow[] listaPorcentajeTipoImpuesto = tablePorcentajeTipoImpuesto.Select("IDTIPOIMPUESTO = " + tipoImpuesto.ToString() + " AND PORCENTAJE = " + porcentaje.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (listaPorcentajeTipoImpuesto.Length > 0)
             {

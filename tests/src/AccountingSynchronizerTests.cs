@@ -32,6 +32,12 @@ namespace Tests
                 return AccountingSynchronizer.InsertEntry(local, asiento, metadatos, idEjercicio, guid);
         }
 
+        /// <summary>An example data file with one piece of text replaced.</summary>
+        private static Stream Edited(string file, string text, string replacement)
+        {
+            return new MemoryStream(System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(Repo.File(file)).Replace(text, replacement)));
+        }
+
         private DataTable Query(string sql)
         {
             return Examples.Firebird.Query(local, sql);
@@ -65,6 +71,11 @@ namespace Tests
             Assert.Equal("B99999999", Query("SELECT NIF FROM ENTIDAD").Rows[0]["NIF"]);
             foreach (string enlaces in new[] { "SUBCTA_SUBCTA", "SUBCTAIMPUESTO", "SUBCTA_ENTIDAD" })
                 Assert.Equal(0, Query("SELECT * FROM " + enlaces + " WHERE IDEJERCICIO = " + idEjercicio).Rows.Count);
+
+            // A fractional rate, written as this culture writes it, finds its tax percentage.
+            using (Stream validacion = Edited("examples/data/validacion.xml", "<TIPOIVA>1</TIPOIVA><POR_IMPUESTO>21<", "<TIPOIVA>3</TIPOIVA><POR_IMPUESTO>5,2<"))
+                Assert.True(AccountingSynchronizer.setAccountingData("2026", local, validacion));
+            Assert.Equal(5.2m, Query("SELECT P.PORCENTAJE FROM SUBCTAIMPUESTO S JOIN PORCENTAJETIPOIMPUESTO P ON S.IDPORCENTAJETI = P.IDPORCENTAJETI").Rows[0][0]);
         }
 
         [Fact]
@@ -148,6 +159,13 @@ namespace Tests
             Assert.True(AccountingSynchronizer.DeleteEntry(numero, idEjercicio, local));
             Assert.Equal(0, Query("SELECT * FROM ASIENTO").Rows.Count);
             Assert.False(AccountingSynchronizer.InsertEntry(local, null, new MemoryStream(), idEjercicio, "guid-3"));
+
+            // A 15% withholding gives its group's rate and a posting on its account.
+            using (Stream asiento = Edited("examples/data/asiento.xml", "</InvoiceEntries>", "<SUBCUENTARETENCION><COD_SUBCTA>4751000000</COD_SUBCTA></SUBCUENTARETENCION></InvoiceEntries>"))
+            using (Stream metadatos = Edited("examples/data/metadatos.xml", "</TaxesOutputs>", "</TaxesOutputs><TaxesWithheld><TAX><TaxRate>15</TaxRate><TaxAmount>15</TaxAmount></TAX></TaxesWithheld>"))
+                Assert.True(AccountingSynchronizer.InsertEntry(local, asiento, metadatos, idEjercicio, "guid-4"));
+            Assert.Equal(15m, Query("SELECT PORCENTAJE_RETENCION FROM GRUPO_BI").Rows[0][0]);
+            Assert.Equal(15m, Query("SELECT IMPORTE FROM APUNTE WHERE COD_SUBCTA = '4751000000'").Rows[0][0]);
         }
     }
 }
