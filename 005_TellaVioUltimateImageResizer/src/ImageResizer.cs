@@ -125,8 +125,7 @@ namespace TellaVio.UltimateImageResizer
             if (stream == null) throw new ArgumentNullException("stream");
             try
             {
-                // GDI+ needs the stream to stay open for the lifetime of a bitmap created from it;
-                // the byte array and URI overloads dispose their stream once this returns.
+                // GDI+ needs the stream to stay open for the lifetime of a bitmap created from it.
                 _image = new Bitmap(stream);
             }
             catch (Exception ex)
@@ -144,7 +143,7 @@ namespace TellaVio.UltimateImageResizer
         public void Load(byte[] imageBytes)
         {
             if (imageBytes == null) throw new ArgumentNullException("imageBytes");
-            using (MemoryStream stream = new MemoryStream(imageBytes)) Load(stream);
+            Load(new MemoryStream(imageBytes));
         }
 
         /// <summary>
@@ -182,6 +181,7 @@ namespace TellaVio.UltimateImageResizer
             ImageCodecInfo codec = GetCodec(format);
             EncoderParameters encoderParams = CreateEncoderParameters();
             _image.Save(file.FullName, codec, encoderParams);
+            encoderParams.Dispose();
             return file;
         }
 
@@ -224,6 +224,8 @@ namespace TellaVio.UltimateImageResizer
             EncoderParameters encoderParams = CreateEncoderParameters();
             MemoryStream stream = new MemoryStream();
             _image.Save(stream, codec, encoderParams);
+            encoderParams.Dispose();
+            stream.Position = 0;
             return stream;
         }
 

@@ -53,7 +53,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SaveToDiskAddsTheFormatsExtensionAndCreatesTheFolder()
+        public void SaveToDiskAddsTheFormatsExtensionAndCreatesTheFolderAndGetStreamReadsFromItsStart()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "sub", "foto.jpeg");
             using (ImageResizer resizer = new ImageResizer(Png(40, 20)))
@@ -62,6 +62,13 @@ namespace Tests
 
                 Assert.Equal(path + ".png", file.FullName);
                 Assert.True(File.Exists(file.FullName));
+                // The stream handed out is read, or copied, from its start.
+                using (MemoryStream stream = resizer.GetStream(OutputImageFormat.Png))
+                using (MemoryStream copia = new MemoryStream())
+                {
+                    stream.CopyTo(copia);
+                    Assert.Equal(stream.Length, copia.Length);
+                }
             }
         }
 
