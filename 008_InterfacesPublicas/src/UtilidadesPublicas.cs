@@ -75,8 +75,8 @@ namespace Interfaces_Publicas
 				while(!streamReaderXML.EndOfStream)
 				{
 					// Parsing is line by line, not real XML. Each tag must sit on its own line
-					// with its value, as the indented writer produces. Values are not unescaped,
-					// so "&amp;" written by the writer comes back as "&amp;".
+					// with its value, as the indented writer produces. The path is unescaped, so
+					// "&amp;" written by the writer comes back as "&".
 					sRegistro=streamReaderXML.ReadLine().Trim();
 					// The checks run in sequence on the same line, so a line holding both
 					// <Fichero> and </Fichero> starts a record and adds it. A </Fichero> with no
@@ -89,7 +89,7 @@ namespace Interfaces_Publicas
 					{
 						sRegistro=sRegistro.Replace("<Ruta>","");
 						sRegistro=sRegistro.Replace("</Ruta>","");
-						hashFichero.Ruta=sRegistro;
+						hashFichero.Ruta=System.Net.WebUtility.HtmlDecode(sRegistro);
 					}
 					if(sRegistro.LastIndexOf("<Codigo>")!=-1)
 					{
@@ -319,7 +319,7 @@ namespace Interfaces_Publicas
 					{
 						RegistroXML=RegistroXML.Replace("<Ruta>","");
 						RegistroXML=RegistroXML.Replace("</Ruta>","");
-						informacionEntidad.Ruta=RegistroXML;
+						informacionEntidad.Ruta=System.Net.WebUtility.HtmlDecode(RegistroXML);
 					}
 					if(RegistroXML.LastIndexOf("<Servidor>")!=-1)
 					{
@@ -420,11 +420,10 @@ namespace Interfaces_Publicas
 						xmlWriter.WriteElementString("TipoBackup","usuario");
 					}
 
-					// DateTime.Now.ToString() uses the current culture, so this slicing assumes a
-					// layout like "10/06/2007 11:34:15": ten date characters, a space, then the
-					// time. Length 18 means a one-digit hour, padded here to two digits; any other
-					// length writes no Hora element at all.
-					string AuxFecha=System.DateTime.Now.ToString();
+					// The clock is written in the layout "10/06/2007 11:34:15" whatever the culture:
+					// ten date characters, a space, then the time. Length 18 would mean a one-digit
+					// hour, padded here to two digits.
+					string AuxFecha=System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 					//10/06/2007 11:34:15
 					if(AuxFecha.Length>10)
 					{
