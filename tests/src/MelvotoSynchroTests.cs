@@ -47,11 +47,23 @@ namespace Tests
         [Fact]
         public void PairsSubaccountsFromTheSubEntriesAndTheSurcharges()
         {
+            // An issued invoice (sub-entry 2) whose client withholds on a 473 account.
+            using (Neutral_BBDD.Neutral_BBDD bbdd = new Neutral_BBDD.Neutral_BBDD())
+            {
+                bbdd.connectDataBase(externa);
+                bbdd.ejecutaScript("INSERT INTO SUBCTA (IDEJER, COD, TITULO) VALUES (1, '4730000000', 'HP retenciones');\n" +
+                    "INSERT INTO APUNTES (IDEJER, ASIEN, IDSUBCTA, IDSUBASI, EURODEBE, EUROHABER) VALUES (1, '2', 8, 2, 0, 100);\n" +
+                    "INSERT INTO APUNTES (IDEJER, ASIEN, IDSUBCTA, IDSUBASI, EURODEBE, EUROHABER) VALUES (1, '2', 4, 2, 0, 21);\n" +
+                    "INSERT INTO APUNTES (IDEJER, ASIEN, IDSUBCTA, IDSUBASI, EURODEBE, EUROHABER) VALUES (1, '2', 9, 2, 15, 0);\n" +
+                    "INSERT INTO APUNTES (IDEJER, ASIEN, IDSUBCTA, IDSUBASI, EURODEBE, EUROHABER) VALUES (1, '2', 1, 2, 106, 0);\n" +
+                    "INSERT INTO SUBASIENTO (IDCSUBAS, IDTSUBAS, IDEJER, IDSUBCTAREF, IDAPUNTEREF) VALUES (1, 24, 1, 1, 8);");
+            }
             DataTable pares = plugin.getSubcuentasSubcuentas(externa, 1);
 
-            Assert.Equal(2, pares.Rows.Count);
+            Assert.Equal(3, pares.Rows.Count);
             Assert.Equal(new object[] { "4000000001", "6000000000", "4751000000" }, pares.Rows[0].ItemArray);
-            Assert.Equal("4720000052", pares.Rows[1]["Subcta_Loc"]);
+            Assert.Equal(new object[] { "4300000001", "7000000000", "4730000000" }, pares.Rows[1].ItemArray);
+            Assert.Equal("4720000052", pares.Rows[2]["Subcta_Loc"]);
         }
 
         [Fact]
@@ -105,6 +117,11 @@ namespace Tests
             Assert.False(plugin.setEntidades(entidades, enlaces, cuentas, externa, 1));
             Assert.Single(Query("SELECT * FROM ENTIDADES WHERE NIF = 'B87654329'").Rows);
             Assert.False(plugin.setEntidades(null, enlaces, cuentas, externa, 1));
+
+            // A party of the year before is new in this one.
+            entidades.Rows[0]["IDESTADOREGISTRO"] = "2";
+            Assert.True(plugin.setEntidades(entidades, enlaces, cuentas, externa, 2));
+            Assert.Single(Query("SELECT * FROM ENTIDADES WHERE NIF = 'B87654329' AND IDEJER = 2").Rows);
         }
 
         [Fact]
@@ -113,13 +130,21 @@ namespace Tests
             DataTable cuentas = Table("CODIGO", "TITULO");
             cuentas.Rows.Add("4000000003", "Talleres Este SL");
             cuentas.Rows.Add("6290000001", "Otros servicios");
+            cuentas.Rows.Add("4000000004", "Proveedor Norte SL");
+            cuentas.Rows.Add("4000000005", "Sin NIF");
             DataTable enlaces = Table("CODIGOSUBCTA", "CODIGOENTIDAD");
             enlaces.Rows.Add("4000000003", "B44444444");
+            enlaces.Rows.Add("4000000004", "B22222222");
+            enlaces.Rows.Add("4000000005", "Sin NIF");
             DataTable entidades = Table("NIF", "NOMBRE", "DIRECCION_1", "CODPOSTAL", "POBLACION", "PROVINCIA", "TELEFONO_1", "EMAIL", "IDESTADOREGISTRO");
             entidades.Rows.Add("B44444444", "Talleres Este SL", "", "46001", "Valencia", "", "", "", "2");
+            entidades.Rows.Add("B22222222", "Proveedor Norte SL", "", "48001", "Bilbao", "", "", "", "2");
 
+            // A party already there is linked once more, not doubled; a code of no party links nothing.
             Assert.True(plugin.setSubcuentas(cuentas, enlaces, entidades, externa, 1));
-            Assert.Equal(2, Query("SELECT * FROM SUBCTA WHERE COD IN ('4000000003', '6290000001') AND IDESTADOREGISTRO = 2").Rows.Count);
+            Assert.Single(Query("SELECT * FROM ENTIDADES WHERE NIF = 'B22222222'").Rows);
+            Assert.Equal("B22222222", plugin.getSubcuentasEntidades(externa, 1).Select("CODIGOSUBCTA = '4000000004'")[0]["CODIGOENTIDAD"]);
+            Assert.Equal(4, Query("SELECT * FROM SUBCTA WHERE COD IN ('4000000003', '6290000001', '4000000004', '4000000005') AND IDESTADOREGISTRO = 2").Rows.Count);
             Assert.Equal("B44444444", plugin.getSubcuentasEntidades(externa, 1).Select("CODIGOSUBCTA = '4000000003'")[0]["CODIGOENTIDAD"]);
             Assert.Equal("1", entidades.Rows[0]["IDESTADOREGISTRO"]);
         }
@@ -146,12 +171,21 @@ namespace Tests
             Assert.Equal(3, iva["IDTBIEN"]);
             Assert.Equal(18, iva["IDTOP"]);
 
-            Assert.True(plugin.setAsientos(Entries("doc-1", new[] { "A", "4000000001", "", "1", "242" }), externa, 1));
-            DataTable otraVez = Query("SELECT ASIEN, EUROHABER FROM APUNTES_TMP");
-            Assert.Single(otraVez.Rows);
-            Assert.Equal("Q-1", otraVez.Rows[0]["ASIEN"]);
+            // Imported again, its two entries keep two numbers, one of them an earlier one.
+            Assert.True(plugin.setAsientos(Entries("doc-1", new[] { "A", "4000000001", "", "1", "242" }, new[] { "B", "6000000000", "", "0", "200" }), externa, 1));
+            string[] otraVez = Query("SELECT ASIEN FROM APUNTES_TMP ORDER BY EURODEBE").Select().Select(r => r["ASIEN"].ToString()).ToArray();
+            Assert.Equal(2, otraVez.Length);
+            Assert.NotEqual(otraVez[0], otraVez[1]);
+            Assert.Contains(otraVez[0], new[] { "Q-1", "Q-2" });
             Assert.True(plugin.setAsientos(Entries("doc-2", new[] { "C", "4000000001", "", "1", "50" }), externa, 1));
-            Assert.Equal("Q-3", Query("SELECT ASIEN FROM APUNTES_TMP WHERE GUID_EDOC = 'doc-2'").Rows[0]["ASIEN"]);
+            Assert.Equal("Q-4", Query("SELECT ASIEN FROM APUNTES_TMP WHERE GUID_EDOC = 'doc-2'").Rows[0]["ASIEN"]);
+
+            // A bad line, or no line, imports nothing and says so.
+            DataTable mala = Entries("doc-3", new[] { "D", "4000000001", "", "1", "10" }, new[] { "D", "6000000000", "", "0", "10" });
+            mala.Rows[1]["TIPOBIEN"] = "x";
+            Assert.False(plugin.setAsientos(mala, externa, 1));
+            Assert.Empty(Query("SELECT * FROM APUNTES_TMP WHERE GUID_EDOC = 'doc-3'").Rows);
+            Assert.False(plugin.setAsientos(Entries("doc-4"), externa, 1));
         }
 
         [Fact]

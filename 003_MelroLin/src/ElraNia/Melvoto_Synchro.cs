@@ -78,8 +78,8 @@ namespace ElraNia
 
         /// <summary>
         /// Inserts only rows in the definitivo state whose NIF is not already in ENTIDADES. Returns
-        /// false if any such NIF already exists, but keeps processing the remaining rows. The
-        /// duplicate check looks at every fiscal year, not just idEjercicio.
+        /// false if any such NIF already exists in the year, but keeps processing the remaining
+        /// rows.
         /// </summary>
         public bool setEntidades(DataTable tableEntidades, DataTable tableSubctaEntidades, DataTable tableSubcta, ParametrosConexion connectionParameters, int idEjercicio)
         {
@@ -97,7 +97,7 @@ namespace ElraNia
             foreach (DataRow entityRow in rows)
             {
                 string entityCode = entityRow["NIF"].ToString().Trim();
-                dataTmp = localSelect(connectionParameters, "SELECT IDENT FROM ENTIDADES WHERE NIF = '" + entityCode.Replace("'", "''") + "'");
+                dataTmp = localSelect(connectionParameters, "SELECT IDENT FROM ENTIDADES WHERE NIF = '" + entityCode.Replace("'", "''") + "' AND IDEJER = " + idEjercicio.ToString());
                 if (dataTmp.Rows.Count == 0)
                 {
                     baseDatos.ejecutaCommando(EntityInsertCommand(), EntityInsertParameters(entityRow, idEjercicio));
@@ -269,14 +269,19 @@ namespace ElraNia
                 {
                     string strCodEntidad = subctaEnti[0]["CODIGOENTIDAD"].ToString().Trim();
                     DataRow[] entityRow = tableEntidades.Select("NIF = '" + strCodEntidad + "'");
-                    // Throws IndexOutOfRange when the linked NIF is not in tableEntidades. The
-                    // exception leaves the connection open.
-                    DataRow rowEntidad = entityRow[0];
-                    // The party is inserted again without a duplicate check, unlike setEntidades.
-                    baseDatos.ejecutaCommando(EntityInsertCommand(), EntityInsertParameters(rowEntidad, idEjercicio));
-                    int ultimoIdInsertado = getLastId("ENTIDADES", "IDENT", baseDatos, " IDEJER = " + idEjercicio.ToString());
-                    baseDatos.ejecutaCommando("INSERT INTO SUBCTA_ENTI (IDSUBCTA,IDENT) VALUES (" + idsubcuenta.ToString() + "," + ultimoIdInsertado.ToString() + ")");
-                    rowEntidad["IDESTADOREGISTRO"] = 1;
+                    // A linked code that is not in tableEntidades leaves the subaccount unlinked.
+                    if (entityRow.Length > 0)
+                    {
+                        DataRow rowEntidad = entityRow[0];
+                        // A party already in the year is linked, not inserted again.
+                        DataTable existente = new DataTable();
+                        baseDatos.consulta("SELECT IDENT FROM ENTIDADES WHERE NIF = ? AND IDEJER = ?", existente, new List<object> { strCodEntidad, idEjercicio });
+                        if (existente.Rows.Count == 0)
+                            baseDatos.ejecutaCommando(EntityInsertCommand(), EntityInsertParameters(rowEntidad, idEjercicio));
+                        int ultimoIdInsertado = existente.Rows.Count > 0 ? Convert.ToInt32(existente.Rows[0]["IDENT"]) : getLastId("ENTIDADES", "IDENT", baseDatos, " IDEJER = " + idEjercicio.ToString());
+                        baseDatos.ejecutaCommando("INSERT INTO SUBCTA_ENTI (IDSUBCTA,IDENT) VALUES (" + idsubcuenta.ToString() + "," + ultimoIdInsertado.ToString() + ")");
+                        rowEntidad["IDESTADOREGISTRO"] = 1;
+                    }
                 }
             }
 
@@ -322,9 +327,7 @@ namespace ElraNia
         public DataTable getSubcuentasSubcuentas(ParametrosConexion connectionParameters, int idEjercicio)
         {
                    
-            // These ids persist across loop iterations. Only Ref, Loc, Ret and the codes are reset
-            // at the end, so the IDAPUNTEREF and IDSUBASI values carry over to the next sub-entry
-            // when they are empty.
+            // These ids persist across loop iterations and are reset at the end of each one.
             int idSubctaRef = 0;
             int idSubctaLoc = 0;
             int idSubctaRet = 0;
@@ -394,9 +397,7 @@ namespace ElraNia
 
                     DataRow[] row;
                     // Tries the filters in fixed order: issued standard, received standard, issued
-                    // corrective, received corrective. A match on the issued standard filter sets
-                    // the local id to 0, which then throws at the code lookup, so issued standard
-                    // invoices produce no pair.
+                    // corrective, received corrective.
                     if (tablaApuntesEjemplo.Select(filtroLocalizadorFacturaEstandarRecapitulativaEmitida + " AND ASIEN = '" + examplesEntryNumber + "' AND IDSUBASI = " + idSubasientoExample).Length == 0)
                     {
                         if (tablaApuntesEjemplo.Select(filtroLocalizadorFacturaEstandarRecapitulativaRecibida + " AND ASIEN = '" + examplesEntryNumber + "' AND IDSUBASI = " + idSubasientoExample).Length == 0)
@@ -419,12 +420,12 @@ namespace ElraNia
                     }
                     else
                     {
-                        idSubctaLoc = 0;
+                        idSubctaLoc = Convert.ToInt32(tablaApuntesEjemplo.Select(filtroLocalizadorFacturaEstandarRecapitulativaEmitida + " AND ASIEN = '" + examplesEntryNumber + "' AND IDSUBASI = " + idSubasientoExample)[0]["IDSUBCTA"]);
                     }
 
-                    // A 4-character prefix can never equal '473', so only 4751 lines are found
-                    // here. idSubctaRet stays 0 when nothing matches.
-                    row = tablaApuntesEjemplo.Select("SUBSTRING(SUBCTA,1,4) IN ('4751','473') AND ASIEN = '" + examplesEntryNumber + "' AND IDSUBASI = " + idSubasientoExample);
+                    // Withholding lines are on 4751 or 473 accounts. idSubctaRet stays 0 when
+                    // nothing matches.
+                    row = tablaApuntesEjemplo.Select("(SUBSTRING(SUBCTA,1,4) = '4751' OR SUBSTRING(SUBCTA,1,3) = '473') AND ASIEN = '" + examplesEntryNumber + "' AND IDSUBASI = " + idSubasientoExample);
 
                     if (row.Length > 0)
                     {
@@ -466,6 +467,8 @@ namespace ElraNia
                     idSubctaRef = 0;
                     idSubctaLoc = 0; ;
                     idSubctaRet = 0; ;
+                    idAsientoRefExample = 0;
+                    idSubasientoExample = 0;
                     codSubctaRef = string.Empty; ;
                     codSubctaLoc = string.Empty;
                     codSubctaRet = string.Empty;
@@ -651,8 +654,8 @@ namespace ElraNia
 
         /// <summary>
         /// Imports the rows into APUNTES_TMP in a single transaction. All rows are assumed to share
-        /// the GUID_EFF2 of the first row, and an empty table throws at that first access. Nothing
-        /// rolls back on failure.
+        /// the GUID_EFF2 of the first row. Any failure, an empty table among them, rolls the
+        /// import back and returns false.
         /// </summary>
         public bool setAsientos(DataTable tableAsientos, ParametrosConexion connectionParameters, int idEjercicio)
         {
@@ -664,72 +667,81 @@ namespace ElraNia
             Neutral_BBDD.Neutral_BBDD baseDatos = new Neutral_BBDD.Neutral_BBDD();
             baseDatos.connectDataBase(connectionParameters);
             baseDatos.startTransaction();
-
-            // Eliminar la transferencia en caso de que ya este procesada anteriormente
-            DataTable dataGUID = new DataTable();
-            // If this document was imported before, its old rows are deleted, and the old entry
-            // number and batch GUID are reused.
-            baseDatos.consulta("SELECT ASIEN, GUID_LOTE FROM APUNTES_TMP WHERE GUID_EDOC = '" +  tableAsientos.Rows[0]["GUID_EFF2"].ToString().Trim().Replace("'", "''") + "'" , dataGUID);
-
-            if (dataGUID.Rows.Count > 0)
+            try
             {
-                guid_lote = dataGUID.Rows[0]["GUID_LOTE"].ToString();
-                entryNumber = dataGUID.Rows[0]["ASIEN"].ToString();
-                baseDatos.ejecutaCommando("DELETE FROM APUNTES_TMP WHERE GUID_EDOC = ?", new List<object> { tableAsientos.Rows[0]["GUID_EFF2"].ToString().Trim() });
-            }
-            dataGUID.Dispose();
 
-            string nextEntryNumber = string.Empty;
-            foreach (DataRow entry in tableAsientos.Rows)
-            {
-                // A new entry number is taken each time NUMASIENTO changes from the previous row.
-                // Rows for one entry must therefore be contiguous. The initial "00" makes the
-                // first row always take a number unless a row's NUMASIENTO is "00".
-                if (ultimoNumeroAsiento != entry["NUMASIENTO"].ToString())
+                // Eliminar la transferencia en caso de que ya este procesada anteriormente
+                DataTable dataGUID = new DataTable();
+                // If this document was imported before, its old rows are deleted, and the old entry
+                // number and batch GUID are reused.
+                baseDatos.consulta("SELECT ASIEN, GUID_LOTE FROM APUNTES_TMP WHERE GUID_EDOC = '" +  tableAsientos.Rows[0]["GUID_EFF2"].ToString().Trim().Replace("'", "''") + "'" , dataGUID);
+
+                if (dataGUID.Rows.Count > 0)
                 {
-                    // On re-import every group reuses the one existing number, so several source
-                    // entries collapse into one.
-                    if (string.IsNullOrEmpty(entryNumber))
+                    guid_lote = dataGUID.Rows[0]["GUID_LOTE"].ToString();
+                    entryNumber = dataGUID.Rows[0]["ASIEN"].ToString();
+                    baseDatos.ejecutaCommando("DELETE FROM APUNTES_TMP WHERE GUID_EDOC = ?", new List<object> { tableAsientos.Rows[0]["GUID_EFF2"].ToString().Trim() });
+                }
+                dataGUID.Dispose();
+
+                string nextEntryNumber = string.Empty;
+                foreach (DataRow entry in tableAsientos.Rows)
+                {
+                    // A new entry number is taken each time NUMASIENTO changes from the previous row.
+                    // Rows for one entry must therefore be contiguous. The initial "00" makes the
+                    // first row always take a number unless a row's NUMASIENTO is "00".
+                    if (ultimoNumeroAsiento != entry["NUMASIENTO"].ToString())
                     {
-                        // al ser un nuevo número de asiento saco un nuevo entry number
-                        nextEntryNumber = getNextEntryNumber(baseDatos, idEjercicio, 1);
+                        // On re-import the first group reuses the existing number and the others take
+                        // new ones.
+                        if (string.IsNullOrEmpty(entryNumber))
+                        {
+                            // al ser un nuevo número de asiento saco un nuevo entry number
+                            nextEntryNumber = getNextEntryNumber(baseDatos, idEjercicio, 1);
+                        }
+                        else
+                        {
+                            // Utilizo el existente
+                            nextEntryNumber = entryNumber;
+                            entryNumber = string.Empty;
+                        }                 
                     }
-                    else
+
+                    // An unknown code gives id 0. The line is still inserted with IDSUBCTA 0.
+                    int idSubcta = getBookAccountId( entry["COD_SUBCTA"].ToString().Trim(), idEjercicio, baseDatos);
+                    int idContra = getBookAccountId(entry["COD_CONTRA"].ToString().Trim(), idEjercicio, baseDatos);
+                    // Maps the source codes to table ids by offset. For example, goods type 0 becomes
+                    // 2 and operation type 0 becomes 1.
+                    int idTipoBien = Convert.ToInt32(entry["TIPOBIEN"]) + 2;
+                    int idTipoOperacion = Convert.ToInt32(entry["TIPOOPERACION"]) + 1;
+
+                    if (idContra != 0)
                     {
-                        // Utilizo el existente
-                        nextEntryNumber = entryNumber;
-                    }                 
+                        List<string> rowEntity = getNIFBySubcta(idContra, baseDatos);
+                        // Overwrites TERNIF and TERNOM in the caller's row with the counterpart's
+                        // party. The two values are empty strings when the subaccount has no party.
+                        if (rowEntity.Count == 2)
+                        {
+                            entry["TERNIF"] = rowEntity[0].ToString();
+                            entry["TERNOM"] = rowEntity[1].ToString();
+                        }
+                    }
+
+                    string command = "INSERT INTO APUNTES_TMP " +
+                                    "(ASIEN,IDEJER,IDSUBCTA,CONCEPTO,EURODEBE,EUROHABER,IDCONTRA,FACTURA,IVA,RECEQUIV,BASEEURO,FECHA,FECHA_EX,FECHA_OP,IDTOP,IDTBIEN,GUID_EDOC,GUID_LOTE,INCLUIR_347_349,INCLUIR_340,TERNIF,TERNOM) VALUES " +
+                                    "(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
+                    baseDatos.ejecutaCommando(command, generateEntryInsertParameters(entry, idSubcta, idContra, idTipoBien, idTipoOperacion, idEjercicio, nextEntryNumber, guid_lote, baseDatos));
+
+                    ultimoNumeroAsiento = entry["NUMASIENTO"].ToString();
                 }
 
-                // An unknown code gives id 0. The line is still inserted with IDSUBCTA 0.
-                int idSubcta = getBookAccountId( entry["COD_SUBCTA"].ToString().Trim(), idEjercicio, baseDatos);
-                int idContra = getBookAccountId(entry["COD_CONTRA"].ToString().Trim(), idEjercicio, baseDatos);
-                // Maps the source codes to table ids by offset. For example, goods type 0 becomes
-                // 2 and operation type 0 becomes 1.
-                int idTipoBien = Convert.ToInt32(entry["TIPOBIEN"]) + 2;
-                int idTipoOperacion = Convert.ToInt32(entry["TIPOOPERACION"]) + 1;
-
-                if (idContra != 0)
-                {
-                    List<string> rowEntity = getNIFBySubcta(idContra, baseDatos);
-                    // Overwrites TERNIF and TERNOM in the caller's row with the counterpart's
-                    // party. The two values are empty strings when the subaccount has no party.
-                    if (rowEntity.Count == 2)
-                    {
-                        entry["TERNIF"] = rowEntity[0].ToString();
-                        entry["TERNOM"] = rowEntity[1].ToString();
-                    }
-                }
-
-                string command = "INSERT INTO APUNTES_TMP " +
-                                "(ASIEN,IDEJER,IDSUBCTA,CONCEPTO,EURODEBE,EUROHABER,IDCONTRA,FACTURA,IVA,RECEQUIV,BASEEURO,FECHA,FECHA_EX,FECHA_OP,IDTOP,IDTBIEN,GUID_EDOC,GUID_LOTE,INCLUIR_347_349,INCLUIR_340,TERNIF,TERNOM) VALUES " +
-                                "(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                baseDatos.ejecutaCommando(command, generateEntryInsertParameters(entry, idSubcta, idContra, idTipoBien, idTipoOperacion, idEjercicio, nextEntryNumber, guid_lote, baseDatos));
-
-                ultimoNumeroAsiento = entry["NUMASIENTO"].ToString();
+                baseDatos.commitTransaction();
             }
-
-            baseDatos.commitTransaction();
+            catch
+            {
+                baseDatos.rollbackTransaction();
+                blnRetorno = false;
+            }
             baseDatos.disconnectDataBase();
             baseDatos.Dispose();
             return blnRetorno;
