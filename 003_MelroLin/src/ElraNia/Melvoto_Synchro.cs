@@ -327,7 +327,7 @@ namespace ElraNia
         public DataTable getSubcuentasSubcuentas(ParametrosConexion connectionParameters, int idEjercicio)
         {
                    
-            // These ids persist across loop iterations and are reset at the end of each one.
+            // These ids persist across loop iterations and are reset once a sub-entry's pair is made.
             int idSubctaRef = 0;
             int idSubctaLoc = 0;
             int idSubctaRet = 0;
