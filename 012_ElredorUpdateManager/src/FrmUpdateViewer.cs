@@ -143,7 +143,7 @@ namespace Elredor.UpdateManager
 						// just closes.
 						if (product_status == ProductStatus.UpdateMandatory)
 						{
-							this.Invoke(new CloseCB(this.MostrarVentana));
+							this.Invoke(new MethodInvoker(this.MostrarVentana));
 							updater.InstallNewVersion();
 						}
 						
@@ -153,7 +153,7 @@ namespace Elredor.UpdateManager
 					}
 					else if (checkStatus == CheckStatus.ReadyForInstall)
 					{
-						this.Invoke(new CloseCB(this.MostrarVentana));
+						this.Invoke(new MethodInvoker(this.MostrarVentana));
 						updater.InstallNewVersion();
 						this.Invoke(new CloseCB(this.CloseUpdateViewer));
 						return;
