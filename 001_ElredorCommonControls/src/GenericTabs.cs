@@ -22,7 +22,7 @@ namespace Elredor.Common.Controls
 		private List<string> LogTab = new List<string>();
 		private int tabCounter = 0;
 		private bool tabsHeadersVisible = true;
-		private TabAlignment previousTabAlignment = new TabAlignment();
+		private TabAlignment previousTabAlignment = TabAlignment.Top;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -191,8 +191,7 @@ namespace Elredor.Common.Controls
             if (control == null)
                 return false;
 
-            Type t = control.GetType();
-            return typeof(INavegable).IsAssignableFrom(t);
+            return typeof(INavegable).IsAssignableFrom(control.GetType());
         }
 
         private int getIndexTab(string name)

@@ -112,8 +112,7 @@ namespace Elredor.Common.Controls
             //no admitir el intro
             if (e.KeyChar == 13)
             {
-                Control ctrl;
-                ctrl = this;
+                Control ctrl = this;
 
                 if (ctrl.Tag != null)
                 {
@@ -139,7 +138,7 @@ namespace Elredor.Common.Controls
                 izquierdaPulsar = this.Text.Substring(0, this.SelectionStart);
                 derechaPulsar = this.Text.Substring(this.SelectionStart + this.SelectionLength,
                     this.Text.Length - this.SelectionStart - this.SelectionLength);
-                mitadPintado = !((derechaPulsar.IndexOf(decimalSeparator, 0) == -1) ? true : false);
+                mitadPintado = derechaPulsar.IndexOf(decimalSeparator, 0) != -1;
                 this.Text = this.Text.Remove(this.SelectionStart,
                                                       this.SelectionLength);
             }
@@ -151,7 +150,7 @@ namespace Elredor.Common.Controls
                 izquierdaPulsar = this.Text.Substring(0, this.SelectionStart);
                 derechaPulsar = this.Text.Substring(this.SelectionStart + this.SelectionLength,
                     this.Text.Length - this.SelectionStart - this.SelectionLength);
-                mitadPintado = !((derechaPulsar.IndexOf(decimalSeparator, 0) == -1) ? true : false);
+                mitadPintado = derechaPulsar.IndexOf(decimalSeparator, 0) != -1;
                 }
             }
 //---controlo si es un numero comprueo que hay una coma en el texto del TexBox
@@ -254,11 +253,11 @@ namespace Elredor.Common.Controls
         #region metodos auxiliares
         public bool YaHabiaComas()
         {
-            return !((this.Text.IndexOf(decimalSeparator, 0) == -1) ? true : false);
+            return this.Text.IndexOf(decimalSeparator, 0) != -1;
         }
         public bool YaHabiaNegativo()
         {
-            return !((this.Text.IndexOf('-', 0) == -1) ? true : false);
+            return this.Text.IndexOf('-', 0) != -1;
         }
         public int numeroEnterosEscritos()//si no existe la coma el valor será la longitud
         {

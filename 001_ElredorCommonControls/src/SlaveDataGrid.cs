@@ -240,7 +240,6 @@ namespace Elredor.Common.Controls
                 searchText = searchText.Replace('*', ' ');
                 searchText = searchText.Replace('?', ' ');
                 searchText = searchText.Replace('%', ' ');
-                searchText = searchText.Replace('\'', ' ');
 
                 try
                 {

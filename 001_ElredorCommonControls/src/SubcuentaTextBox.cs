@@ -52,9 +52,7 @@ namespace Elredor.Common.Controls
         private int _NivelDesglose;
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            Keys k = e.KeyData;
-
-            switch (k)
+            switch (e.KeyData)
             {
                 case Keys.OemPeriod:
                 case Keys.Decimal:
@@ -95,9 +93,7 @@ namespace Elredor.Common.Controls
         }
         private void TextBoxSubcuentas_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys k = e.KeyData;
-
-            switch (k)
+            switch (e.KeyData)
             {
                 case Keys.OemPeriod:
                 case Keys.Decimal:
