@@ -625,8 +625,8 @@ namespace Elredor.SolsatixBBDD
                 row["FAX"] = cuenta["FAX"];
                 row["WWW"] = cuenta["WWW"];
                 row["EMAIL"] = cuenta["EMAIL"];
-                // 2 is EstadoRegistro.added, and ESTITULAR 0 marks the entity as not the holder.
-                row["IDESTADOREGISTRO"] = 2;
+                // ESTITULAR 0 marks the entity as not the holder.
+                row["IDESTADOREGISTRO"] = (int)EstadoRegistro.added;
                 row["ESTITULAR"] = 0;
 
                 
@@ -682,7 +682,7 @@ namespace Elredor.SolsatixBBDD
 
             try
             {
-                string strDelete = "DELETE FROM SUBCTA WHERE CODIGO = '" + escapeSqlLiteral(code.ToString().Trim()) + "' AND IDEJERCICIO = " + formatSqlInteger(idEjercicio);
+                string strDelete = "DELETE FROM SUBCTA WHERE CODIGO = '" + escapeSqlLiteral(code.Trim()) + "' AND IDEJERCICIO = " + formatSqlInteger(idEjercicio);
 
                 objNeutral.ejecutaCommando(strDelete);
                 result = true;
@@ -767,7 +767,7 @@ namespace Elredor.SolsatixBBDD
         /// Opens a connection for a single parent/child sub-account link and closes it again. No
         /// transaction is used.
         /// </summary>
-        public static bool  InsertBookAccountBookAccount(ParametrosConexion connectingParameters, string codCount1, string codCount2, string idEjercicio)
+        public static bool  InsertBookAccountBookAccount(ParametrosConexion connectingParameters, string codAccount1, string codAccount2, string idEjercicio)
         {
             bool result = true;
 
@@ -775,7 +775,7 @@ namespace Elredor.SolsatixBBDD
 
             objNeutral.connectDataBase(connectingParameters);
 
-            result = InsertBookAccountBookAccount(objNeutral, codCount1, codCount2, idEjercicio);
+            result = InsertBookAccountBookAccount(objNeutral, codAccount1, codAccount2, idEjercicio);
 
             objNeutral.disconnectDataBase();
             objNeutral.Dispose();
@@ -787,13 +787,13 @@ namespace Elredor.SolsatixBBDD
         /// Both codes are stored as given. The caller must trim them first, as setAccountingData
         /// does.
         /// </summary>
-        public static bool InsertBookAccountBookAccount(Neutral_BBDD objNeutral, string codCount1, string codCount2, string idEjercicio)
+        public static bool InsertBookAccountBookAccount(Neutral_BBDD objNeutral, string codAccount1, string codAccount2, string idEjercicio)
         {
             string strInsert = "INSERT INTO SUBCTA_SUBCTA (CODIGOSUBCTA_1, CODIGOSUBCTA_2, IDEJERCICIO) VALUES (?,?,?)";
             
             List<object> paramList = new List<object>();
-            paramList.Add(codCount1);
-            paramList.Add(codCount2);
+            paramList.Add(codAccount1);
+            paramList.Add(codAccount2);
             paramList.Add(idEjercicio);
 
             try
@@ -812,13 +812,13 @@ namespace Elredor.SolsatixBBDD
         /// preloaded rate table to find IDPORCENTAJETI. Returns false when no rate matches or the
         /// insert fails.
         /// </summary>
-        public static bool InsertTaxBookAccount(Neutral_BBDD objNeutral, DataRow taxCount, string idEjercicio, DataTable tablePorcentajeTipoImpuesto)
+        public static bool InsertTaxBookAccount(Neutral_BBDD objNeutral, DataRow taxAccount, string idEjercicio, DataTable tablePorcentajeTipoImpuesto)
         {
             string strInsert = "INSERT INTO SUBCTAIMPUESTO (IDPORCENTAJETI, IDEJERCICIO, CODSUBCTA) VALUES (?,?,?)";
 
             // A null or non-numeric TIPOIVA or POR_IMPUESTO throws here, outside the try, so the
             // exception reaches the caller.
-            int idPorcentajeTipoImpuesto = findPorcentajeTipoImpuesto(Convert.ToInt32(taxCount["TIPOIVA"]), Convert.ToDecimal(taxCount["POR_IMPUESTO"]), tablePorcentajeTipoImpuesto);
+            int idPorcentajeTipoImpuesto = findPorcentajeTipoImpuesto(Convert.ToInt32(taxAccount["TIPOIVA"]), Convert.ToDecimal(taxAccount["POR_IMPUESTO"]), tablePorcentajeTipoImpuesto);
 
             if (idPorcentajeTipoImpuesto == 0)
             {
@@ -828,7 +828,7 @@ namespace Elredor.SolsatixBBDD
             List<object> paramList = new List<object>();
             paramList.Add(idPorcentajeTipoImpuesto);
             paramList.Add(idEjercicio);
-            paramList.Add(taxCount["CODIGO"]);
+            paramList.Add(taxAccount["CODIGO"]);
 
             try
             {
@@ -844,12 +844,12 @@ namespace Elredor.SolsatixBBDD
         /// <summary>
         /// Links a sub-account code to an entity NIF within the exercise.
         /// </summary>
-        public static bool InsertBookAccountEntity(Neutral_BBDD objNeutral, string countCode, string entityCode, string idEjercicio)
+        public static bool InsertBookAccountEntity(Neutral_BBDD objNeutral, string accountCode, string entityCode, string idEjercicio)
         {
             string strInsert = "INSERT INTO SUBCTA_ENTIDAD (CODIGOSUBCTA, CODIGOENTIDAD, IDEJERCICIO) VALUES (?,?,?)";
 
             List<object> paramList = new List<object>();
-            paramList.Add(countCode);
+            paramList.Add(accountCode);
             paramList.Add(entityCode);
             paramList.Add(idEjercicio);
 
@@ -1060,11 +1060,11 @@ namespace Elredor.SolsatixBBDD
                     // Seeded with 0 so the IN list is valid when no posting has a group, e.g.
                     // "(0)" or "(0,15,16)".
                     string listaGrupoBI = "(0";
-                    foreach (DataRow gruboBIDuplicado in tablaGrupoBIDupli.Rows)
+                    foreach (DataRow grupoBIDuplicado in tablaGrupoBIDupli.Rows)
                     {
-                        if (!string.IsNullOrEmpty(gruboBIDuplicado["IDGRUPOBI"].ToString()))
+                        if (!string.IsNullOrEmpty(grupoBIDuplicado["IDGRUPOBI"].ToString()))
                         {
-                            listaGrupoBI = listaGrupoBI + "," + gruboBIDuplicado["IDGRUPOBI"].ToString();
+                            listaGrupoBI = listaGrupoBI + "," + grupoBIDuplicado["IDGRUPOBI"].ToString();
                         }
                     }
                     listaGrupoBI = listaGrupoBI + ")";
@@ -1126,13 +1126,13 @@ namespace Elredor.SolsatixBBDD
                         {
                             // Every withheld-tax row is applied to each new group. The withholding
                             // posting for that group is read at the same taxIndex.
-                            DataRow[] taxWithheldedList = metadataDataset.Tables["TAX"].Select(" TaxesWithheld_Id is not null ");
+                            DataRow[] taxWithheldList = metadataDataset.Tables["TAX"].Select(" TaxesWithheld_Id is not null ");
 
-                            foreach (var taxWithhelded in taxWithheldedList)
+                            foreach (var taxWithheld in taxWithheldList)
                             {
                                 string strUpdateGroupBI = "UPDATE GRUPO_BI SET PORCENTAJE_RETENCION = ? WHERE IDGRUPOBI = ?";
 
-                                objNeutral.ejecutaCommando(strUpdateGroupBI, GrupoBITableUpdateParameters(taxWithhelded, lastIdGrupoBI));
+                                objNeutral.ejecutaCommando(strUpdateGroupBI, GrupoBITableUpdateParameters(taxWithheld, lastIdGrupoBI));
 
                                 // SUBCUENTARETENCION must have a row at every index that reaches
                                 // this point, or the lookup throws and the method returns false.
@@ -1147,7 +1147,7 @@ namespace Elredor.SolsatixBBDD
                                     i = 0;
                                 }
 
-                                objNeutral.ejecutaCommando(strInsertApunte, ApunteTableInsertParameters(asientoApunteIRPF, lastIdGrupoBI, lastIdAsiento, FormatToDecimal(taxWithhelded["TAXAMOUNT"].ToString()), i, string.Empty));
+                                objNeutral.ejecutaCommando(strInsertApunte, ApunteTableInsertParameters(asientoApunteIRPF, lastIdGrupoBI, lastIdAsiento, FormatToDecimal(taxWithheld["TAXAMOUNT"].ToString()), i, string.Empty));
 
                             }
                         }
@@ -1165,8 +1165,7 @@ namespace Elredor.SolsatixBBDD
                         // linking tax to the invoice total.
                         objNeutral.ejecutaCommando(strInsertApunte, ApunteTableInsertParameters(asientoApunteIVA, lastIdGrupoBI, lastIdAsiento, FormatToDecimal(tax["TAXAMOUNT"].ToString()), i, asientoApuntePagar["COD_SUBCTA"].ToString().Trim()));
 
-                        DataRow asientoApunteBaseImponible;
-                        asientoApunteBaseImponible = WSDataset.SUBCUENTABASEIMPONIBLE.Rows[taxIndex];
+                        DataRow asientoApunteBaseImponible = WSDataset.SUBCUENTABASEIMPONIBLE.Rows[taxIndex];
                         // The base posting reuses the VAT posting's side flag and has no contra
                         // account.
                         objNeutral.ejecutaCommando(strInsertApunte, ApunteTableInsertParameters(asientoApunteBaseImponible, lastIdGrupoBI, lastIdAsiento, FormatToDecimal(tax["TAXABLEBASE"].ToString()), i, string.Empty));
@@ -1258,9 +1257,7 @@ namespace Elredor.SolsatixBBDD
 
             objNeutral.connectDataBase(connectingParameters);
 
-            bool result = false;
-
-            result = AccountingSynchronizer.DeleteEntry(entryNumber, idEjercicio, objNeutral);
+            bool result = AccountingSynchronizer.DeleteEntry(entryNumber, idEjercicio, objNeutral);
 
             objNeutral.disconnectDataBase();
             objNeutral.Dispose();
@@ -1527,11 +1524,11 @@ namespace Elredor.SolsatixBBDD
         /// Returns the local key mapped to the origin id, or 0 when none exists. With several
         /// matches, the first row returned wins.
         /// </summary>
-        private static int exerciseExists(ExerciseStruct exerciseEstruct, Neutral_BBDD objNeutral)
+        private static int exerciseExists(ExerciseStruct exerciseStruct, Neutral_BBDD objNeutral)
         {
             DataTable tableEjercicio = new DataTable();
 
-            objNeutral.consulta("SELECT * FROM EJERCICIO WHERE IDEJERCICIO_ORIGEN = " + exerciseEstruct.idEjercicioOrigen.ToString(), tableEjercicio);
+            objNeutral.consulta("SELECT * FROM EJERCICIO WHERE IDEJERCICIO_ORIGEN = " + exerciseStruct.idEjercicioOrigen.ToString(), tableEjercicio);
 
             if (tableEjercicio.Rows.Count > 0)
             {

@@ -42,9 +42,9 @@ namespace Elredor.SolsatixBBDD
     {
       
 
-        public static bool getEntryBookAccounts(ParametrosConexion conParam, string guidEff2, Stream streamEntryCounts)
+        public static bool getEntryBookAccounts(ParametrosConexion conParam, string guidEff2, Stream streamEntryAccounts)
         {
-            if (streamEntryCounts == null)
+            if (streamEntryAccounts == null)
                 return false;
 
             bool error = true;
@@ -52,8 +52,8 @@ namespace Elredor.SolsatixBBDD
             Neutral_BBDD.Neutral_BBDD conexionBBDD = new Neutral_BBDD.Neutral_BBDD();
             conexionBBDD.connectDataBase(conParam);
 
-            XmlTextWriter _writerCounts = new XmlTextWriter(streamEntryCounts, Encoding.UTF8);
-            _writerCounts.Formatting = System.Xml.Formatting.Indented;
+            XmlTextWriter _writerAccounts = new XmlTextWriter(streamEntryAccounts, Encoding.UTF8);
+            _writerAccounts.Formatting = System.Xml.Formatting.Indented;
           
 
             try
@@ -64,8 +64,8 @@ namespace Elredor.SolsatixBBDD
                 DataTable dataEntries = new DataTable();
                 conexionBBDD.consulta(sSQL, dataEntries);
               
-                _writerCounts.WriteStartDocument();
-                _writerCounts.WriteStartElement("ASIENTO");
+                _writerAccounts.WriteStartDocument();
+                _writerAccounts.WriteStartElement("ASIENTO");
 
                 decimal bi, importe, porc_iva, porc_rq, porc_reten, rom_iva, rom_rq, rom_reten;
                 string type;
@@ -81,7 +81,7 @@ namespace Elredor.SolsatixBBDD
                   rom_rq=Math.Round(bi*porc_rq/100,2);
                   rom_reten=Math.Round(bi*porc_reten/100,2);
 
-                  _writerCounts.WriteStartElement("APUNTE");
+                  _writerAccounts.WriteStartElement("APUNTE");
                   type=string.Empty;
                   if (rom_iva==importe) type="IVA"; else 
                     if (rom_rq==importe) type="RECEQUIV"; else 
@@ -89,22 +89,22 @@ namespace Elredor.SolsatixBBDD
                         if (bi==importe) type="BI"; else 
                           type="TOTAL";
 
-                  _writerCounts.WriteAttributeString("BI", bi.ToString());
-                  _writerCounts.WriteAttributeString("COD_SUBCTA",row["COD_SUBCTA"].ToString().Trim());
-                  _writerCounts.WriteAttributeString("COD_CONTRA",row["COD_CONTRA"].ToString().Trim());
-                  _writerCounts.WriteAttributeString("TIPO",type);
-                  _writerCounts.WriteEndElement();
+                  _writerAccounts.WriteAttributeString("BI", bi.ToString());
+                  _writerAccounts.WriteAttributeString("COD_SUBCTA",row["COD_SUBCTA"].ToString().Trim());
+                  _writerAccounts.WriteAttributeString("COD_CONTRA",row["COD_CONTRA"].ToString().Trim());
+                  _writerAccounts.WriteAttributeString("TIPO",type);
+                  _writerAccounts.WriteEndElement();
                 }
 
-                _writerCounts.WriteEndElement();
+                _writerAccounts.WriteEndElement();
             }
             catch 
             { 
                 error = false; 
             }
 
-            _writerCounts.WriteEndDocument();
-            _writerCounts.Flush();
+            _writerAccounts.WriteEndDocument();
+            _writerAccounts.Flush();
             conexionBBDD.disconnectDataBase();
             conexionBBDD.Dispose();
 
