@@ -63,15 +63,13 @@ namespace ElraNia
         /// </summary>
         public DataTable getEntidades(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaEntidades = new DataTable();
-
             string strComandoEntidades = "SELECT ENT.NIF, ENT.NOMBRE, ENT.DIRECC AS DIRECCION_1, ENT.CIUDAD AS POBLACION, " +
                                          "ENT.PROVIN AS PROVINCIA,  ENT.CODPOST AS CODPOSTAL, ENT.TELEFONO AS TELEFONO_1, " +
                                          "ENT.EMAIL, ENT.IDTENT FROM ENTIDADES ENT WHERE ENT.IDTENT IN (1,2) AND ENT.IDEJER = " + idEjercicio.ToString();
 
             // localSelect swallows query errors, so a failed query comes back as an empty table
             // rather than an exception.
-            tablaEntidades = localSelect(connectionParameters, strComandoEntidades);
+            DataTable tablaEntidades = localSelect(connectionParameters, strComandoEntidades);
 
             return tablaEntidades;
         }
@@ -211,8 +209,6 @@ namespace ElraNia
         /// </summary>
         public DataTable getSubcuentas(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaSubcuentas = new DataTable();
-
             string strComandoSubcuentas = "SELECT " +
             "SUC.IDSUBCTA, SUC.COD AS CODIGO, SUC.TITULO, SUC.TPC, SUC.TIPOIVA, SUC.RECEQUIV, SUC.IDSUBEQ, " +
 
@@ -240,7 +236,7 @@ namespace ElraNia
             ") " +
             "AND SUC.IDEJER = " + idEjercicio.ToString();
 
-            tablaSubcuentas = localSelect(connectionParameters, strComandoSubcuentas);
+            DataTable tablaSubcuentas = localSelect(connectionParameters, strComandoSubcuentas);
 
             return tablaSubcuentas;
         }
@@ -257,10 +253,10 @@ namespace ElraNia
             Neutral_BBDD.Neutral_BBDD baseDatos = new Neutral_BBDD.Neutral_BBDD();
             baseDatos.connectDataBase(connectionParameters);
 
-            foreach (DataRow subccuentaRow in tableSubcuentas.Rows)
+            foreach (DataRow subcuentaRow in tableSubcuentas.Rows)
             {
-                string strSubcodigo = subccuentaRow["CODIGO"].ToString();
-                baseDatos.ejecutaCommando(BookAccountInsertCommand(), BookAccountInsertParameters(subccuentaRow, idEjercicio));
+                string strSubcodigo = subcuentaRow["CODIGO"].ToString();
+                baseDatos.ejecutaCommando(BookAccountInsertCommand(), BookAccountInsertParameters(subcuentaRow, idEjercicio));
                 // The last IDSUBCTA of the year is taken as the id of the row just inserted. This
                 // has the same concurrency assumption as in setEntidades.
                 int idsubcuenta = getLastId("SUBCTA", "IDSUBCTA", baseDatos, " IDEJER = " + idEjercicio.ToString());
@@ -293,8 +289,6 @@ namespace ElraNia
 
         public DataTable getSubcuentasEntidades(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaSubctaEntidades = new DataTable();
-
             string strComandoSubctaEntidades = "SELECT " +
             "SB.COD AS CODIGOSUBCTA, COALESCE(NULLIF(EN.NIF,''), EN.NOMBRE) AS CODIGOENTIDAD " +
             "FROM SUBCTA_ENTI  " +
@@ -302,7 +296,7 @@ namespace ElraNia
             "LEFT JOIN ENTIDADES EN ON SE.IDENT = EN.IDENT " +
             "WHERE SB.IDEJER = " + idEjercicio.ToString();
             
-            tablaSubctaEntidades = localSelect(connectionParameters, strComandoSubctaEntidades);
+            DataTable tablaSubctaEntidades = localSelect(connectionParameters, strComandoSubctaEntidades);
 
             return tablaSubctaEntidades;
         }
@@ -313,12 +307,10 @@ namespace ElraNia
         /// </summary>
         public DataTable getContrapartidas(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaContrapartidas = new DataTable();
-
             string strComandoContrapartidas = "SELECT AP.IDCONTRA, AP.IDTBIEN, AP.IDTOP " +
                                               "FROM APUNTES AP WHERE AP.IDCONTRA IS NOT NULL AND AP.IDEJER = " + idEjercicio.ToString();
 
-            tablaContrapartidas = localSelect(connectionParameters, strComandoContrapartidas);
+            DataTable tablaContrapartidas = localSelect(connectionParameters, strComandoContrapartidas);
             
             return tablaContrapartidas;
         }
@@ -332,7 +324,7 @@ namespace ElraNia
             int idSubctaLoc = 0;
             int idSubctaRet = 0;
 
-            int idAsientoRefExample = 0;
+            int idApunteRefExample = 0;
 
             string codSubctaRef = string.Empty;
             string codSubctaLoc = string.Empty;
@@ -344,27 +336,23 @@ namespace ElraNia
             // Primera condición es subcta ref, 2 es la subcta local, 3 la subcta ret
             DataTable tablaRelaciones = new DataTable();
 
-            DataColumn colModelo = new DataColumn("Subcta_Ref");
-            DataColumn colSubcuenta = new DataColumn("Subcta_Loc");
-            DataColumn colValor = new DataColumn("Subcta_Ret");
+            DataColumn colSubctaRef = new DataColumn("Subcta_Ref");
+            DataColumn colSubctaLoc = new DataColumn("Subcta_Loc");
+            DataColumn colSubctaRet = new DataColumn("Subcta_Ret");
 
-            tablaRelaciones.Columns.Add(colModelo);
-            tablaRelaciones.Columns.Add(colSubcuenta);
-            tablaRelaciones.Columns.Add(colValor);
+            tablaRelaciones.Columns.Add(colSubctaRef);
+            tablaRelaciones.Columns.Add(colSubctaLoc);
+            tablaRelaciones.Columns.Add(colSubctaRet);
             tablaRelaciones.TableName = "SUBCTA-SUBCTA";
 
             // Obtener los distintos subasientos que son leyendo de los ejemplo sobre los que se sínteza
             string strSQLSubasientos = "SELECT * FROM SUBASIENTO WHERE IDCSUBAS <> 5 AND IDTSUBAS IN (24, 25) AND IDEJER = " + idEjercicio.ToString();
-            DataTable tablaSubasientos = new DataTable();
-
-            tablaSubasientos = localSelect(connectionParameters, strSQLSubasientos);
+            DataTable tablaSubasientos = localSelect(connectionParameters, strSQLSubasientos);
 
             string strSQLApuntes = "SELECT APUNTES.ASIEN, APUNTES.IDAPUNTE, APUNTES.IDSUBCTA, APUNTES.EURODEBE, APUNTES.EUROHABER, APUNTES.IDSUBASI, " + 
                                    " SUBCTA.COD AS SUBCTA FROM APUNTES LEFT JOIN SUBCTA ON APUNTES.IDSUBCTA = SUBCTA.IDSUBCTA " +
                                    " WHERE APUNTES.IDEJER = " + idEjercicio.ToString();
-            DataTable tablaApuntesEjemplo = new DataTable();
-            
-            tablaApuntesEjemplo = localSelect(connectionParameters,  strSQLApuntes);
+            DataTable tablaApuntesEjemplo = localSelect(connectionParameters,  strSQLApuntes);
 
             foreach (DataRow subasientosRow in tablaSubasientos.Rows)
             {
@@ -382,7 +370,7 @@ namespace ElraNia
 
                     if (!string.IsNullOrEmpty(subasientosRow["IDAPUNTEREF"].ToString()))
                     {
-                        idAsientoRefExample = Convert.ToInt32(subasientosRow["IDAPUNTEREF"]);
+                        idApunteRefExample = Convert.ToInt32(subasientosRow["IDAPUNTEREF"]);
                     }
 
                     if (!string.IsNullOrEmpty(subasientosRow["IDSUBASI"].ToString()))
@@ -390,7 +378,7 @@ namespace ElraNia
                         idSubasientoExample = Convert.ToInt32(subasientosRow["IDSUBASI"]);
                     }
 
-                    DataRow[] apunteRef = tablaApuntesEjemplo.Select("IDAPUNTE = " + idAsientoRefExample.ToString());
+                    DataRow[] apunteRef = tablaApuntesEjemplo.Select("IDAPUNTE = " + idApunteRefExample.ToString());
                     // Throws, and so skips the sub-entry, when the reference entry line is not in
                     // this year's lines.
                     examplesEntryNumber = apunteRef[0]["ASIEN"].ToString();
@@ -432,23 +420,22 @@ namespace ElraNia
                         idSubctaRet = Convert.ToInt32(row[0]["IDSUBCTA"]);
                     }
 
-                    DataTable tablaNumericos = new DataTable();
-                    tablaNumericos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaRef.ToString() + " AND IDEJER = " + idEjercicio.ToString());
+                    DataTable tablaCodigos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaRef.ToString() + " AND IDEJER = " + idEjercicio.ToString());
                     // Throws when the reference id is 0 or unknown, so the whole sub-entry is
                     // skipped.
-                    codSubctaRef = tablaNumericos.Rows[0]["COD"].ToString().Trim();
+                    codSubctaRef = tablaCodigos.Rows[0]["COD"].ToString().Trim();
 
-                    tablaNumericos.Clear();
-                    tablaNumericos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaLoc.ToString() + " AND IDEJER = " + idEjercicio.ToString());
-                    codSubctaLoc = tablaNumericos.Rows[0]["COD"].ToString().Trim();
+                    tablaCodigos.Clear();
+                    tablaCodigos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaLoc.ToString() + " AND IDEJER = " + idEjercicio.ToString());
+                    codSubctaLoc = tablaCodigos.Rows[0]["COD"].ToString().Trim();
 
-                    tablaNumericos.Clear();
-                    tablaNumericos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaRet.ToString() + " AND IDEJER = " + idEjercicio.ToString());
+                    tablaCodigos.Clear();
+                    tablaCodigos = localSelect(connectionParameters, "SELECT COD FROM SUBCTA WHERE IDSUBCTA =" + idSubctaRet.ToString() + " AND IDEJER = " + idEjercicio.ToString());
                     // The withholding code is optional. With id 0 no row comes back and it stays
                     // empty.
-                    if (tablaNumericos.Rows.Count > 0)
+                    if (tablaCodigos.Rows.Count > 0)
                     {
-                        codSubctaRet = tablaNumericos.Rows[0]["COD"].ToString().Trim();
+                        codSubctaRet = tablaCodigos.Rows[0]["COD"].ToString().Trim();
                     }
 
                     // Creo la nueva fila con esta información
@@ -465,11 +452,11 @@ namespace ElraNia
                     }
 
                     idSubctaRef = 0;
-                    idSubctaLoc = 0; ;
-                    idSubctaRet = 0; ;
-                    idAsientoRefExample = 0;
+                    idSubctaLoc = 0;
+                    idSubctaRet = 0;
+                    idApunteRefExample = 0;
                     idSubasientoExample = 0;
-                    codSubctaRef = string.Empty; ;
+                    codSubctaRef = string.Empty;
                     codSubctaLoc = string.Empty;
                     codSubctaRet = string.Empty;
                 }
@@ -483,13 +470,12 @@ namespace ElraNia
             // Impuestos Refencia = Impuestos Locales
             // Subcuena y Subcuenta Recargo de Equivalencia
 
-            DataTable tablaSubctaRequivReferencia = new DataTable();
             string strComandoRequivReferencia = "SELECT SU.COD, SUB_REC.COD AS COD_REC " +
                                                 " FROM SUBCTA SU " +
                                                 " LEFT JOIN SUBCTA SUB_REC ON SU.IDSUBEQ = SUB_REC.IDSUBCTA  " +
                                                 " WHERE SU.IDSUBEQ IS NOT NULL AND SU.IDEJER = " + idEjercicio.ToString();
 
-            tablaSubctaRequivReferencia = localSelect(connectionParameters, strComandoRequivReferencia);
+            DataTable tablaSubctaRequivReferencia = localSelect(connectionParameters, strComandoRequivReferencia);
 
             // Each subaccount with an equivalence-surcharge subaccount adds a Ref/Loc pair with an
             // empty Ret, without the duplicate check used above.
@@ -511,8 +497,6 @@ namespace ElraNia
         /// </summary>
         public DataTable getSubcuentasImpuesto(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaSubctasImpuesto = new DataTable();
-
             string strComando = "SELECT SU.COD AS CODIGO, SU.TITULO, SU.TPC AS POR_IMPUESTO, " +
                                 "CASE WHEN (SU.TIPOIVA =  '1' OR SU.TIPOIVA = '7') THEN 1 " +
                                 "WHEN (SUBSTRING(SU.COD FROM 1 FOR 3) = '473' OR SUBSTRING(SU.COD FROM 1 FOR 4) = '4751') " +
@@ -528,7 +512,7 @@ namespace ElraNia
                                 "LEFT JOIN SUBCTA SUB_RE ON SU.IDSUBEQ = SUB_RE.IDSUBCTA " +
                                 "WHERE SU.IDSUBEQ IS NOT NULL AND SU.IDEJER = " + idEjercicio.ToString();
 
-            tablaSubctasImpuesto = localSelect(connectionParameters, strComando);
+            DataTable tablaSubctasImpuesto = localSelect(connectionParameters, strComando);
             
             // Each 4751 row is expanded into one extra row per rate in taxesList. The original row
             // is kept, so with eight rates one 4751 subaccount gives nine rows.
@@ -573,11 +557,9 @@ namespace ElraNia
         #region ICCC
         public DataTable getCCC(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaCCC = new DataTable();
-
             string strComandoCCC = "SELECT CCC.IDCCC, CCC.CODBANCO, CCC.CODSUC, CCC.DC, CCC.CUENTA, CCC.IDENT FROM CCC " +
                                    " WHERE CCC.IDEJER = " + idEjercicio.ToString();
-            tablaCCC = localSelect(connectionParameters, strComandoCCC);
+            DataTable tablaCCC = localSelect(connectionParameters, strComandoCCC);
             
             return tablaCCC;
         }
@@ -630,8 +612,6 @@ namespace ElraNia
         #region Interfaz IAsientos
         public DataTable getAsientos(ParametrosConexion connectionParameters, int idEjercicio)
         {
-            DataTable tablaAsientos = new DataTable();
-
             string strComandoAsientos = "SELECT ASIEN," + 
                                         "CONCEPTO," +
                                         "DOCUMENTO," + 
@@ -647,7 +627,7 @@ namespace ElraNia
                                         "FECHA_EX " +
                                         "FROM APUNTES WHERE IDEJER = " + idEjercicio.ToString();
 
-            tablaAsientos = localSelect(connectionParameters, strComandoAsientos);
+            DataTable tablaAsientos = localSelect(connectionParameters, strComandoAsientos);
 
             return tablaAsientos;
         }
@@ -722,8 +702,8 @@ namespace ElraNia
                         // party. The two values are empty strings when the subaccount has no party.
                         if (rowEntity.Count == 2)
                         {
-                            entry["TERNIF"] = rowEntity[0].ToString();
-                            entry["TERNOM"] = rowEntity[1].ToString();
+                            entry["TERNIF"] = rowEntity[0];
+                            entry["TERNOM"] = rowEntity[1];
                         }
                     }
 
