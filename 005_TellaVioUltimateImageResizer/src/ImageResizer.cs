@@ -238,11 +238,9 @@ namespace TellaVio.UltimateImageResizer
             // The same quality value is handed to every encoder; formats other than JPEG may
             // simply ignore it.
             const long qualityPercentage = 75;
-            Encoder qualityEncoder = Encoder.Quality;
-            var myEncoderParams = new EncoderParameters(1);
-            EncoderParameter myEncoderParam = new EncoderParameter(qualityEncoder, qualityPercentage);
-            myEncoderParams.Param[0] = myEncoderParam;
-            return myEncoderParams;
+            var encoderParams = new EncoderParameters(1);
+            encoderParams.Param[0] = new EncoderParameter(Encoder.Quality, qualityPercentage);
+            return encoderParams;
         }
 
         /// <summary>
@@ -459,8 +457,8 @@ namespace TellaVio.UltimateImageResizer
             int actualHeight = _image.Height;
             if (_mode == ResizeMode.KeepOriginalRatioByCropping)
             {
-                double desiredRatio = (double)canvasWidth / (double)canvasHeight;
-                double actualRatio = (double)actualWidth / (double)actualHeight;
+                double desiredRatio = (double)canvasWidth / canvasHeight;
+                double actualRatio = (double)actualWidth / actualHeight;
                 // The target is wider than the source, so rows are removed from the bottom only
                 // while keeping the full width. Cropping 800x600 for 400x200 keeps 800x400.
                 if (desiredRatio > actualRatio)
