@@ -6,9 +6,9 @@ namespace Interfaces_Solsatix
     public interface IValidation
     {
         /// <summary>
-        /// Writes the validation output for the year into strValidation; the bool reports the
+        /// Writes the validation output for the year into streamValidation; the bool reports the
         /// outcome.
         /// </summary>
-        bool getValidationData(Estructuras.ParametrosConexion connectionParameters, int idEjercicio, Stream strValidation);
+        bool getValidationData(Estructuras.ParametrosConexion connectionParameters, int idEjercicio, Stream streamValidation);
     }
 }
