@@ -16,7 +16,7 @@ namespace Interfaces_Publicas
 
 			public UtilidadesPublicas.TablaIntegridadFicheros.HashFichero this[int index]
 			{
-				get{return (UtilidadesPublicas.TablaIntegridadFicheros.HashFichero) this.listaFicheros[index];}
+				get{return this.listaFicheros[index];}
 				set{listaFicheros[index] = value;}
 			}
 
@@ -108,12 +108,12 @@ namespace Interfaces_Publicas
 			public System.Collections.Generic.Dictionary<string, string> RellenarDiccionario()
 			{
 				System.Collections.Generic.Dictionary<string, string> hashDiccionario = new System.Collections.Generic.Dictionary<string, string>();
-				foreach(UtilidadesPublicas.TablaIntegridadFicheros.HashFichero StructfichEnConfOptim in this.listaFicheros)
+				foreach(UtilidadesPublicas.TablaIntegridadFicheros.HashFichero hashFichero in this.listaFicheros)
 				{
 					// Dictionary.Add throws ArgumentException on a duplicate Ruta and
 					// ArgumentNullException on a null Ruta. The list itself accepts duplicates, so
 					// one repeated path in the file breaks this call.
-					hashDiccionario.Add(StructfichEnConfOptim.Ruta, StructfichEnConfOptim.Codigo);
+					hashDiccionario.Add(hashFichero.Ruta, hashFichero.Codigo);
 				}
 				return hashDiccionario;
 			}//RellenarDiccionario
@@ -209,7 +209,7 @@ namespace Interfaces_Publicas
 
 			public UtilidadesPublicas.TablaIndiceBackup.informacionEntidad this[int index]
 			{
-				get{return (UtilidadesPublicas.TablaIndiceBackup.informacionEntidad) this.listaEntidades[index];}
+				get{return this.listaEntidades[index];}
 				set{this.listaEntidades[index] = value;}
 			}
 
@@ -402,8 +402,8 @@ namespace Interfaces_Publicas
 			{
 				try
 				{
-					string Dir=this.rutaFichero+"\\"+this.nombreFichero;
-					System.Xml.XmlTextWriter xmlWriter=new System.Xml.XmlTextWriter(Dir, System.Text.Encoding.UTF8);
+					string sPathCompleto=this.rutaFichero+"\\"+this.nombreFichero;
+					System.Xml.XmlTextWriter xmlWriter=new System.Xml.XmlTextWriter(sPathCompleto, System.Text.Encoding.UTF8);
 					xmlWriter.Formatting=System.Xml.Formatting.Indented;
 
 					xmlWriter.WriteStartDocument();
