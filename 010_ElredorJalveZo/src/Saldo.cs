@@ -98,21 +98,21 @@ namespace Elredor.JalveZo
         {
             if (productList != null) return productList;
 
-            MemoryStream MultimediaStream = new MemoryStream();
+            MemoryStream productosStream = new MemoryStream();
             Uri GetProductosURI = new Uri(Common.Site + "/precios.xml");
 
 
-            webservice.InvocarSincrono(GetProductosURI, Acciones.GETSYNC, MultimediaStream);
+            webservice.InvocarSincrono(GetProductosURI, Acciones.GETSYNC, productosStream);
 
             productList = new DataTable();
 
             System.Data.DataSet ds = new System.Data.DataSet();
-            MultimediaStream.Position = 0;
-            ds.ReadXml(MultimediaStream);
+            productosStream.Position = 0;
+            ds.ReadXml(productosStream);
 
-            MultimediaStream.Close();
-            MultimediaStream.Dispose();
-            MultimediaStream = null;
+            productosStream.Close();
+            productosStream.Dispose();
+            productosStream = null;
 
             productList = ds.Tables["PRODUCTO"].Copy();
             return productList;

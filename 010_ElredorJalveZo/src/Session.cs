@@ -16,7 +16,7 @@ namespace Elredor.JalveZo
 
         #region Variables y Constantes
         private WebWrapper webservice;
-        private static System.Threading.Mutex semaphore = new Mutex();
+        private static System.Threading.Mutex usersCacheMutex = new Mutex();
         public string token;
         private XmlDocument xml_session = null;
         public string user;
@@ -239,26 +239,26 @@ namespace Elredor.JalveZo
 
             try
             {
-                semaphore.WaitOne();
+                usersCacheMutex.WaitOne();
                 data = System.IO.File.ReadAllText(Common.fileUsersCache);
-                semaphore.ReleaseMutex();
+                usersCacheMutex.ReleaseMutex();
             }
             catch 
             {
-                semaphore.ReleaseMutex();
+                usersCacheMutex.ReleaseMutex();
                 return users;
             }
 
             string key = "USERS_CACHE_KEY_PLACEHOLDER";
-            string initVector = "USERS_CACHE_IV_PLACEHOLDER";
+            string saltValue = "USERS_CACHE_IV_PLACEHOLDER";
             string hashName = "SHA1";
             int keySize = 256;
 
-            string decriptData = Common.Decrypt(data, key, initVector, hashName, 5, "USERS_CACHE_IV16", keySize);
+            string decryptedData = Common.Decrypt(data, key, saltValue, hashName, 5, "USERS_CACHE_IV16", keySize);
 
 
 
-            string[] elements = decriptData.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] elements = decryptedData.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string item in elements)
             {
@@ -296,22 +296,22 @@ namespace Elredor.JalveZo
             }
 
             string key = "USERS_CACHE_KEY_PLACEHOLDER";
-            string initVector = "USERS_CACHE_IV_PLACEHOLDER";
+            string saltValue = "USERS_CACHE_IV_PLACEHOLDER";
             string hashName = "SHA1";
             int keySize = 256;
-            stringData = Common.Encrypt(stringData, key, initVector, hashName, 5, "USERS_CACHE_IV16", keySize);
+            stringData = Common.Encrypt(stringData, key, saltValue, hashName, 5, "USERS_CACHE_IV16", keySize);
 
 
             try
             {
-                semaphore.WaitOne();
+                usersCacheMutex.WaitOne();
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Common.fileUsersCache));
                 System.IO.File.WriteAllText(Common.fileUsersCache, stringData);
-                semaphore.ReleaseMutex();
+                usersCacheMutex.ReleaseMutex();
             }
             catch 
             {
-                semaphore.ReleaseMutex();
+                usersCacheMutex.ReleaseMutex();
             }
             
 
