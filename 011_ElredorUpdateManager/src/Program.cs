@@ -22,7 +22,7 @@ namespace Elredor.UpdateManager
             if (args.Length > 0)
             {
                 ejecutable = args[0];
-                parentProcess = GetProcessByname(ejecutable);
+                parentProcess = GetProcessByName(ejecutable);
             }
             else
             {
@@ -46,17 +46,17 @@ namespace Elredor.UpdateManager
             }
         }
 
-        public static Process GetProcessByname(string name)
+        public static Process GetProcessByName(string name)
         {
             Process[] localByName = Process.GetProcesses();
-            Process processFinded = null;
+            Process processFound = null;
             foreach (Process process in localByName)
             {
                 // Matches by substring of the name without extension, and the last match in
                 // enumeration order wins, so several processes can qualify for the same name.
-                if (process.ProcessName.Contains(Path.GetFileNameWithoutExtension(name))) processFinded = process;
+                if (process.ProcessName.Contains(Path.GetFileNameWithoutExtension(name))) processFound = process;
             }
-            return processFinded;
+            return processFound;
         }
 
         public static bool ExecProcess(string ejecutable, string parametros, bool ocultarVentana, bool esperarPorFinProceso, ref string result)

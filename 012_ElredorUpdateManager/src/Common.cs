@@ -11,7 +11,7 @@ namespace Elredor.UpdateManager
         /// </summary>
         /// <param name="sname">Name of the executable</param>
         /// <returns>Process object</returns>
-        public static Process GetProcessByname(String sname)
+        public static Process GetProcessByName(String sname)
         {
             Process p = null;
 
@@ -69,7 +69,7 @@ namespace Elredor.UpdateManager
 		/// <summary>
 		/// Gets parent process of the current one
 		/// </summary>
-		/// <returns>Process object founded, null if not found</returns>
+		/// <returns>Process object found, null if not found</returns>
         public static Process GetParentProcess()
         {
             Process ret_process = null;

@@ -29,7 +29,7 @@ namespace Elredor.UpdateManager
 			this.FormClosed += this.FrmUpdateViewer_FormClosed;
 			this.notifyIcon.DoubleClick += this.NotifyIcon_DoubleClick;
 			// Shown, not Load: Mono raises Load again when showing the window recreates its handle.
-			this.Shown += FrmUpdateViewer_Load;
+			this.Shown += FrmUpdateViewer_Shown;
 
 			this.notifyIcon.BalloonTipTitle = "Gestor de actualizaciones de Elredor";
 			this.notifyIcon.Text = "Buscando versiones más recientes";
@@ -76,7 +76,7 @@ namespace Elredor.UpdateManager
 
 			window_area = Screen.PrimaryScreen.WorkingArea;
 			screen_height = window_area.Height;
-			screen_width = Screen.PrimaryScreen.WorkingArea.Width;
+			screen_width = window_area.Width;
 			form_height = this.Height;
 			form_width = this.Width;
 			posX = window_area.X + screen_width - form_width;
@@ -213,7 +213,7 @@ namespace Elredor.UpdateManager
 			MostrarVentana();
 		}
 
-		private void FrmUpdateViewer_Load(object sender, EventArgs e)
+		private void FrmUpdateViewer_Shown(object sender, EventArgs e)
 		{
 			// The window shows before the check: a version already downloaded is installed within
 			// the check, which closes the form.
