@@ -21,7 +21,7 @@ namespace Examples
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
             ParametrosConexion externa = Firebird.NewDatabase("003_MelroLin/schema.sql", "examples/data/externa.sql");
-            ParametrosConexion local = Firebird.NewDatabase("002_ElredorSolsatixBBDD/schema.sql");
+            ParametrosConexion local = Firebird.NewDatabase("Elredor.SolsatixBBDD/schema.sql");
             Melvoto_Synchro plugin = new Melvoto_Synchro();
 
             using (MemoryStream validacion = new MemoryStream())

@@ -17,7 +17,7 @@ namespace Examples
         public static void Run(string[] args)
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
-            ParametrosConexion local = Firebird.NewDatabase("002_ElredorSolsatixBBDD/schema.sql");
+            ParametrosConexion local = Firebird.NewDatabase("Elredor.SolsatixBBDD/schema.sql");
 
             using (Stream validacion = File.OpenRead("examples/data/validacion.xml"))
                 Console.WriteLine("setAccountingData: " + AccountingSynchronizer.setAccountingData("2026", local, validacion));

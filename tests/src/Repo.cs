@@ -16,7 +16,7 @@ namespace Tests
 
         public static ParametrosConexion LocalDatabase()
         {
-            return Firebird.NewDatabase(File("002_ElredorSolsatixBBDD/schema.sql"));
+            return Firebird.NewDatabase(File("Elredor.SolsatixBBDD/schema.sql"));
         }
 
         /// <summary>The external accounting program's database holding the example's small company (exercise 1).</summary>
