@@ -20,7 +20,7 @@ namespace Examples
         public static void Run(string[] args)
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
-            ParametrosConexion externa = Firebird.NewDatabase("003_MelroLin/schema.sql", "examples/data/externa.sql");
+            ParametrosConexion externa = Firebird.NewDatabase("MelroLin/schema.sql", "examples/data/externa.sql");
             ParametrosConexion local = Firebird.NewDatabase("Elredor.SolsatixBBDD/schema.sql");
             Melvoto_Synchro plugin = new Melvoto_Synchro();
 

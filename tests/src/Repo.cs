@@ -22,7 +22,7 @@ namespace Tests
         /// <summary>The external accounting program's database holding the example's small company (exercise 1).</summary>
         public static ParametrosConexion ExternalDatabase()
         {
-            return Firebird.NewDatabase(File("003_MelroLin/schema.sql"), File("examples/data/externa.sql"));
+            return Firebird.NewDatabase(File("MelroLin/schema.sql"), File("examples/data/externa.sql"));
         }
     }
 }
