@@ -76,8 +76,8 @@ namespace Elredor.Common.Controls
             {
                 if (value.Equals(System.DBNull.Value) || value.Equals(0))
                 {
-                    this.Text = System.Convert.ToString(0);
-                    _valorNumerico = System.Convert.ToDouble(0);
+                    this.Text = "0";
+                    _valorNumerico = 0;
 
                 }
 
